@@ -1,0 +1,48 @@
+using System;
+using System.Net.Mail;
+using System.Net;
+using System.Net.Security;
+
+namespace DALRITRO.eWedding.BusinessLogic.Mail
+{
+    /// <summary>
+    /// Sends plain-text mail through a fixed SMTP account.
+    /// </summary>
+    public static class EMail
+    {
+        /// <summary>
+        /// Envía un mail al destinatario indicado
+        /// </summary>
+        /// <param name="direccionDestino">Dirección del cliente</param>
+        /// <param name="asunto">Asunto del Mail</param>
+        /// <param name="cuerpo">Cuerpo del Mail</param>
+        public static void MandarMail(String direccionDestino, String asunto, String cuerpo)
+        {
+
+            MailMessage mail = new MailMessage();
+            mail.From = new MailAddress("remitente@example.com");
+            // A malformed or empty address throws here, outside the try, so the caller sees it.
+            mail.To.Add(direccionDestino);
+            mail.Subject = asunto;
+            mail.Body = cuerpo;
+            mail.IsBodyHtml = false;
+            mail.Priority = MailPriority.Normal;
+            SmtpClient smtp = new SmtpClient("smtp.gmail.com", 587);
+            // Port 587 needs the connection upgraded with STARTTLS, which EnableSsl turns on.
+            smtp.EnableSsl = true;
+            smtp.DeliveryMethod = SmtpDeliveryMethod.Network;
+            smtp.Credentials = new NetworkCredential("remitente@example.com", "*******");
+            try
+            {
+                // Any exception from sending is swallowed, so the caller cannot tell whether the
+                // mail went out.
+                smtp.Send(mail);
+
+            }
+
+            catch (Exception)
+            {
+            }
+        }
+    }
+}
