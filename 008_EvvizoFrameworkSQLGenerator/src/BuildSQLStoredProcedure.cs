@@ -30,7 +30,7 @@ namespace Evvizo.Framework.SQLGenerator
         private StringBuilder DeleteSP(string table, TypeSP typeSP)
         {
             StringBuilder sp = new StringBuilder("");
-            sp.Append(BuildSPBase.LineSeparator);
+            sp.Append(LineSeparator);
             // The object name built here must match the CREATE PROCEDURE name in each generator,
             // which is f_<table>_<TypeSP>. If a TypeSP member were renamed, the drop would target
             // a name that is never created.

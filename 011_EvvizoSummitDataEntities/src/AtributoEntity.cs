@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
-using CE = Evvizo.Essentials.Persistence;
-using CE2 = Evvizo.Essentials.Persistence.Attribute;
-using CE3 = Evvizo.Essentials.Persistence.Filters;
-using CE4 = Evvizo.Essentials.Persistence.Order;
+using CE = Evvizo.Framework.Persistencia;
+using CE2 = Evvizo.Framework.Persistencia.Attribute;
+using CE3 = Evvizo.Framework.Persistencia.Filters;
+using CE4 = Evvizo.Framework.Persistencia.Order;
 
 namespace Evvizo.Summit.Data.Entities
 {

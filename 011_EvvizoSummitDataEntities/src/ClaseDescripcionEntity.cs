@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Evvizo.Essentials.Persistence;
-using Evvizo.Essentials.Persistence.Attribute;
-using Evvizo.Essentials.Persistence.Relation;
-using Evvizo.Essentials.Persistence.Order;
+using Evvizo.Framework.Persistencia;
+using Evvizo.Framework.Persistencia.Attribute;
+using Evvizo.Framework.Persistencia.Order;
 
 namespace Evvizo.Summit.Data.Entities
 {
@@ -91,22 +90,22 @@ namespace Evvizo.Summit.Data.Entities
 
         }
 
-        public static List<ClaseDescripcionEntity> FindBy(List<Evvizo.Essentials.Persistence.Filters.EntityFilter> filters)
+        public static List<ClaseDescripcionEntity> FindBy(List<Evvizo.Framework.Persistencia.Filters.EntityFilter> filters)
         {
             return CommonFindBy(null, filters, null);
         }
 
-        public static List<ClaseDescripcionEntity> FindBy(List<Evvizo.Essentials.Persistence.Filters.EntityFilter> filters, List<FieldOrder> orderList)
+        public static List<ClaseDescripcionEntity> FindBy(List<Evvizo.Framework.Persistencia.Filters.EntityFilter> filters, List<FieldOrder> orderList)
         {
             return CommonFindBy(null, filters, orderList);
         }
 
-        public static List<ClaseDescripcionEntity> FindBy(string spName, List<Evvizo.Essentials.Persistence.Filters.EntityFilter> filters)
+        public static List<ClaseDescripcionEntity> FindBy(string spName, List<Evvizo.Framework.Persistencia.Filters.EntityFilter> filters)
         {
             return CommonFindBy(spName, filters, null);
         }
 
-        private static List<ClaseDescripcionEntity> CommonFindBy(string spName, List<Evvizo.Essentials.Persistence.Filters.EntityFilter> filters, List<FieldOrder> orderList)
+        private static List<ClaseDescripcionEntity> CommonFindBy(string spName, List<Evvizo.Framework.Persistencia.Filters.EntityFilter> filters, List<FieldOrder> orderList)
         {
             ClaseDescripcionEntity entity = new ClaseDescripcionEntity();
             List<object> entityList;

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using Evvizo.Essentials.Persistence;
-using Evvizo.Essentials.Persistence.Attribute;
+using Evvizo.Framework.Persistencia;
+using Evvizo.Framework.Persistencia.Attribute;
 using System.Data;
-using Evvizo.Essentials.Persistence.Filters;
-using Evvizo.Essentials.Persistence.Order;
+using Evvizo.Framework.Persistencia.Filters;
+using Evvizo.Framework.Persistencia.Order;
 
 namespace Evvizo.Summit.Data.Entities
 {

@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Evvizo.Essentials.Persistence;
-using Evvizo.Essentials.Persistence.Attribute;
-using Evvizo.Essentials.Persistence.Relation;
-using Evvizo.Essentials.Persistence.Order;
+using Evvizo.Framework.Persistencia;
+using Evvizo.Framework.Persistencia.Attribute;
+using Evvizo.Framework.Persistencia.Order;
 
 
 namespace Evvizo.Summit.Data.Entities
@@ -148,17 +147,17 @@ namespace Evvizo.Summit.Data.Entities
             return ((VistaEntity)e.ProtectedFindById(id));
         }
 
-        public static List<VistaEntity> FindBy(List<Evvizo.Essentials.Persistence.Filters.EntityFilter> filters)
+        public static List<VistaEntity> FindBy(List<Evvizo.Framework.Persistencia.Filters.EntityFilter> filters)
         {
             return CommonFindBy(null, filters, null);
         }
 
-        public static List<VistaEntity> FindBy(List<Evvizo.Essentials.Persistence.Filters.EntityFilter> filters, List<FieldOrder> orderList)
+        public static List<VistaEntity> FindBy(List<Evvizo.Framework.Persistencia.Filters.EntityFilter> filters, List<FieldOrder> orderList)
         {
             return CommonFindBy(null, filters, orderList);
         }
 
-        public static List<VistaEntity> FindBy(string spName, List<Evvizo.Essentials.Persistence.Filters.EntityFilter> filters)
+        public static List<VistaEntity> FindBy(string spName, List<Evvizo.Framework.Persistencia.Filters.EntityFilter> filters)
         {
             return CommonFindBy(spName, filters, null);
         }
@@ -167,7 +166,7 @@ namespace Evvizo.Summit.Data.Entities
         /// Shared by the FindBy overloads: a non-null stored procedure name takes precedence, and
         /// the sort order is then never passed on.
         /// </summary>
-        private static List<VistaEntity> CommonFindBy(string spName, List<Evvizo.Essentials.Persistence.Filters.EntityFilter> filters, List<FieldOrder> orderList)
+        private static List<VistaEntity> CommonFindBy(string spName, List<Evvizo.Framework.Persistencia.Filters.EntityFilter> filters, List<FieldOrder> orderList)
         {
             VistaEntity entity = new VistaEntity();
             List<object> entityList;

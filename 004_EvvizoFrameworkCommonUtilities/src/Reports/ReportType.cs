@@ -1,4 +1,3 @@
-using Microsoft.Reporting.WebForms;
 using System.Net.Mail;
 
 namespace Evvizo.Framework.CommonUtilities.Reports

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using Evvizo.Framework.Persistencia;
-using Evvizo.Framework.Persistencia.ProviderDefinition;
-using Evvizo.Framework.Persistencia.Converter;
 using Evvizo.Framework.Persistencia.Filters;
 using Evvizo.Framework.Persistencia.Order;
 using Evvizo.Framework.Persistencia.Attribute;

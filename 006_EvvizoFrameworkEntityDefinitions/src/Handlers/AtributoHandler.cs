@@ -2,11 +2,9 @@ using System.Collections.Generic;
 using Evvizo.Framework.EntityDefinitions.Entitys;
 using Evvizo.Framework.EntityDefinitions.Views;
 using Evvizo.Framework.BusinessLogic;
-using Evvizo.Framework.BusinessLogic.Exceptions;
 using Evvizo.Framework.BusinessLogic.Handlers;
 using Evvizo.Framework.BusinessLogic.Views.Filters;
 using Evvizo.Framework.BusinessLogic.Views.Order;
-using Evvizo.Framework.Persistencia.Service;
 
 namespace Evvizo.Framework.EntityDefinitions.Handlers
 {

@@ -7,7 +7,6 @@ using Evvizo.Framework.BusinessLogic.Views.Filters;
 using Evvizo.Framework.BusinessLogic.Views.Order;
 using Evvizo.Framework.Exceptions;
 using Evvizo.Framework.EntityDefinitions.Entitys;
-using Evvizo.Framework.Utils;
 
 namespace Evvizo.Framework.EntityDefinitions.Handlers 
 {

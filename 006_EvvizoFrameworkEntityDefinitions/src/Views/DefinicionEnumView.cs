@@ -6,7 +6,6 @@ using Evvizo.Framework.BusinessLogic.Views.Filters;
 using Evvizo.Framework.BusinessLogic.Views.Order;
 using Evvizo.Framework.BusinessLogic.Handlers;
 using Evvizo.Framework.Persistencia;
-using Evvizo.Framework.Persistencia.Service;
 
 namespace Evvizo.Framework.EntityDefinitions.Views
 {

@@ -9,8 +9,6 @@ using Evvizo.Framework.Persistencia;
 using Evvizo.Framework.EntityDefinitions;
 using Evvizo.Framework.EntityDefinitions.Entitys;
 using Evvizo.Framework.Exceptions;
-using Evvizo.Framework.Persistencia.Exceptions;
-using Evvizo.Framework.Utils;
 
 namespace Evvizo.Framework.EntityDefinitions.Views 
 {

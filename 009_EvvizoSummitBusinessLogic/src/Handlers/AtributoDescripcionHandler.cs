@@ -1,10 +1,10 @@
 using System.Collections.Generic;
-using Evvizo.Essentials.BusinessLogic;
-using Evvizo.Essentials.BusinessLogic.Views.Filters;
-using Evvizo.Essentials.BusinessLogic.Views.Order;
+using Evvizo.Framework.BusinessLogic;
+using Evvizo.Framework.BusinessLogic.Views.Filters;
+using Evvizo.Framework.BusinessLogic.Views.Order;
 using Evvizo.Summit.BusinessLogic.Views;
 using Evvizo.Summit.Data.Entities;
-using Evvizo.Essentials.BusinessLogic.Handlers;
+using Evvizo.Framework.BusinessLogic.Handlers;
 
 namespace Evvizo.Summit.BusinessLogic.Handlers
 {

@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
-using Evvizo.Essentials.Persistence;
-using Evvizo.Essentials.BusinessLogic;
-using Evvizo.Essentials.BusinessLogic.Handlers;
-using Evvizo.Essentials.BusinessLogic.Views.Filters;
-using Evvizo.Essentials.BusinessLogic.Views.Order;
-using Evvizo.Essentials.BusinessLogic.ValidationExceptions;
+using Evvizo.Framework.Persistencia;
+using Evvizo.Framework.BusinessLogic;
+using Evvizo.Framework.BusinessLogic.Handlers;
+using Evvizo.Framework.BusinessLogic.Views.Filters;
+using Evvizo.Framework.BusinessLogic.Views.Order;
 using Evvizo.Summit.BusinessLogic.Views;
 using Evvizo.Summit.Data.Entities;
 

@@ -3,14 +3,11 @@ using Evvizo.Summit.Data.Entities;
 using Evvizo.Summit.Data;
 using Evvizo.Summit.BusinessLogic;
 using Evvizo.Summit.BusinessLogic.Views;
-using Evvizo.Essentials.BusinessLogic;
-using Evvizo.Essentials.DataAccess;
-using Evvizo.Essentials.BusinessLogic.Handlers;
-using Evvizo.Essentials.Exceptions;
-using Evvizo.Essentials.BusinessLogic.Views.Filters;
-using Evvizo.Essentials.BusinessLogic.Views.Order;
-using Evvizo.Essentials.BusinessLogic.Views.Search;
-using Evvizo.Essentials.Exceptions.Codes;
+using Evvizo.Framework.BusinessLogic;
+using Evvizo.Framework.BusinessLogic.Handlers;
+using Evvizo.Framework.Exceptions;
+using Evvizo.Framework.BusinessLogic.Views.Filters;
+using Evvizo.Framework.BusinessLogic.Views.Order;
 
 
 namespace Evvizo.Summit.BusinessLogic.Handlers

@@ -3,16 +3,16 @@ using System.Collections.Generic;
 using Evvizo.Summit.BusinessLogic.Views;
 using Evvizo.Summit.Data.Entities;
 
-using Evvizo.Essentials.BusinessLogic.Views.Order;
-using Evvizo.Essentials.BusinessLogic.Views.Filters;
-using Evvizo.Essentials.BusinessLogic.Handlers;
+using Evvizo.Framework.BusinessLogic.Views.Order;
+using Evvizo.Framework.BusinessLogic.Views.Filters;
+using Evvizo.Framework.BusinessLogic.Handlers;
 
 namespace Evvizo.Summit.BusinessLogic.Handlers
 {
 	/// <summary>
 	/// Static lookups that return stored DefinicionEnumEntity records as DefinicionEnumView.
 	/// </summary>
-	public class DefinicionEnumHandler:Evvizo.Essentials.BusinessLogic.AbstractHandler
+	public class DefinicionEnumHandler:Evvizo.Framework.BusinessLogic.AbstractHandler
 	{
         #region "Find by methods"
 		

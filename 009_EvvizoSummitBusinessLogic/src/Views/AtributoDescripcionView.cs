@@ -6,7 +6,7 @@ namespace Evvizo.Summit.BusinessLogic.Views
 	/// Editable view over one AtributoDescripcionEntity; the string properties pass straight
 	/// through to the entity with no checks.
 	/// </summary>
-	public class AtributoDescripcionView : Evvizo.Essentials.BusinessLogic.AbstractView
+	public class AtributoDescripcionView : Evvizo.Framework.BusinessLogic.AbstractView
 	{
 		#region Attributes
 		
@@ -119,7 +119,7 @@ namespace Evvizo.Summit.BusinessLogic.Views
             return _aAtributoDescripcion;
         }
 
-        public override Evvizo.Essentials.Persistence.Entity MapToBaseEntity()
+        public override Evvizo.Framework.Persistencia.Entity MapToBaseEntity()
         {
             return MapToEntity();
         }

@@ -1,8 +1,8 @@
 using System;
 using Evvizo.Summit.Data.Entities;
-using Evvizo.Essentials.BusinessLogic;
-using Evvizo.Essentials.BusinessLogic.Views;
-using Evvizo.Essentials.Persistence;
+using Evvizo.Framework.BusinessLogic;
+using Evvizo.Framework.BusinessLogic.Views;
+using Evvizo.Framework.Persistencia;
 using System.Linq.Expressions;
 
 namespace Evvizo.Summit.BusinessLogic.Views

@@ -1,14 +1,10 @@
 using System;
-using Evvizo.Essentials.BusinessLogic;
-using Evvizo.Essentials.BusinessLogic.Views;
-using Evvizo.Essentials.BusinessLogic.Views.Filters;
-using Evvizo.Essentials.BusinessLogic.Views.Order;
-using Evvizo.Essentials.BusinessLogic.Views.Search;
-using Evvizo.Essentials.DataAccess;
-using Evvizo.Essentials.Exceptions;
-using Evvizo.Essentials.Exceptions.Codes;
-using Evvizo.Essentials.Persistence;
-using Evvizo.Essentials.Persistence.Validations;
+using Evvizo.Framework.BusinessLogic;
+using Evvizo.Framework.BusinessLogic.Views;
+using Evvizo.Framework.BusinessLogic.Views.Filters;
+using Evvizo.Framework.BusinessLogic.Views.Order;
+using Evvizo.Framework.Exceptions;
+using Evvizo.Framework.Persistencia;
 using Evvizo.Summit.Data.Entities;
 
 namespace Evvizo.Summit.BusinessLogic.Views
@@ -115,7 +111,7 @@ namespace Evvizo.Summit.BusinessLogic.Views
 	    return _cClaseDescripcion;
 	}
 
-        public override global::Evvizo.Essentials.Persistence.Entity MapToBaseEntity() {
+        public override global::Evvizo.Framework.Persistencia.Entity MapToBaseEntity() {
 	    return MapToEntity();
 	}
 

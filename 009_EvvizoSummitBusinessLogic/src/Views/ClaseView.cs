@@ -1,6 +1,6 @@
 using System;
 using Evvizo.Summit.Data.Entities;
-using Evvizo.Essentials.BusinessLogic;
+using Evvizo.Framework.BusinessLogic;
 using System.Collections.Generic;
 
 namespace Evvizo.Summit.BusinessLogic.Views
@@ -21,8 +21,8 @@ namespace Evvizo.Summit.BusinessLogic.Views
             {
                 try
                 {
-                    List<Essentials.BusinessLogic.Views.Filters.ViewFilter> filters = new List<Essentials.BusinessLogic.Views.Filters.ViewFilter>();
-                    filters.Add(new Essentials.BusinessLogic.Views.Filters.ViewCommonFilter("ClaseVista", Id));
+                    List<Framework.BusinessLogic.Views.Filters.ViewFilter> filters = new List<Framework.BusinessLogic.Views.Filters.ViewFilter>();
+                    filters.Add(new Framework.BusinessLogic.Views.Filters.ViewCommonFilter("ClaseVista", Id));
                     List<VistaView> vitas = BusinessLogic.Handlers.VistaHandler.FindBy(filters);
                     return (vitas.Count > 0);
                 }
@@ -382,7 +382,7 @@ namespace Evvizo.Summit.BusinessLogic.Views
         /// Retorna la entidad asociada a la vista
         /// </summary>
         /// <returns>Retorna la entidad</returns>
-        public override Evvizo.Essentials.Persistence.Entity MapToBaseEntity()
+        public override Evvizo.Framework.Persistencia.Entity MapToBaseEntity()
         {
             return MapToEntity();
         }

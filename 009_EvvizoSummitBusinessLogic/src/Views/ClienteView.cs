@@ -1,6 +1,6 @@
 using System;
 using Evvizo.Summit.Data.Entities;
-using Evvizo.Essentials.BusinessLogic;
+using Evvizo.Framework.BusinessLogic;
 using System.Collections.Generic;
 
 namespace Evvizo.Summit.BusinessLogic.Views
@@ -163,7 +163,7 @@ namespace Evvizo.Summit.BusinessLogic.Views
         /// Retorna la entidad asociada a la vista
         /// </summary>
         /// <returns>Retorna la entidad</returns>
-        public override Evvizo.Essentials.Persistence.Entity MapToBaseEntity()
+        public override Evvizo.Framework.Persistencia.Entity MapToBaseEntity()
         {
             return MapToEntity();
         }

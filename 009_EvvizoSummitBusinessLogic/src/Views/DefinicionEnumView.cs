@@ -9,7 +9,7 @@ namespace Evvizo.Summit.BusinessLogic.Views
 	/// Editable view over one DefinicionEnumEntity; every scalar property reads and writes the
 	/// wrapped entity directly, so changes show up in the entity at once.
 	/// </summary>
-	public class DefinicionEnumView : Evvizo.Essentials.BusinessLogic.AbstractView
+	public class DefinicionEnumView : Evvizo.Framework.BusinessLogic.AbstractView
 	{
 		#region Attributes
 		
@@ -161,7 +161,7 @@ namespace Evvizo.Summit.BusinessLogic.Views
             return _dDefinicionEnum;
         }
 
-        public override Evvizo.Essentials.Persistence.Entity MapToBaseEntity()
+        public override Evvizo.Framework.Persistencia.Entity MapToBaseEntity()
         {
             return MapToEntity();
         }

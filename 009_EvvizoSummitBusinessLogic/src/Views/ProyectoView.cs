@@ -9,7 +9,7 @@ namespace Evvizo.Summit.BusinessLogic.Views
 	/// Editable view over one ProyectoEntity, with a lazily built list of ClaseView and a cached
 	/// ClienteView.
 	/// </summary>
-	public class ProyectoView : Evvizo.Essentials.BusinessLogic.AbstractView
+	public class ProyectoView : Evvizo.Framework.BusinessLogic.AbstractView
 	{
 		#region Attributes
 		
@@ -180,7 +180,7 @@ namespace Evvizo.Summit.BusinessLogic.Views
             return _pProyecto;
         }
 
-        public override Evvizo.Essentials.Persistence.Entity MapToBaseEntity()
+        public override Evvizo.Framework.Persistencia.Entity MapToBaseEntity()
         {
             return MapToEntity();
         }

@@ -5,7 +5,7 @@ namespace Evvizo.Summit.BusinessLogic.Views
 	/// <summary>
 	/// Editable view over one ValoresEnumEntity, with a cached parent DefinicionEnumView.
 	/// </summary>
-	public class ValoresEnumView : Evvizo.Essentials.BusinessLogic.AbstractView
+	public class ValoresEnumView : Evvizo.Framework.BusinessLogic.AbstractView
 	{
 		#region Attributes
 		
@@ -104,7 +104,7 @@ namespace Evvizo.Summit.BusinessLogic.Views
             return _vValoresEnum;
         }
 
-        public override Evvizo.Essentials.Persistence.Entity MapToBaseEntity()
+        public override Evvizo.Framework.Persistencia.Entity MapToBaseEntity()
         {
             return MapToEntity();
         }

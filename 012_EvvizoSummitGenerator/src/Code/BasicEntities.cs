@@ -1,5 +1,4 @@
 using Evvizo.Summit.BusinessLogic.Views;
-using Evvizo.Framework.GUIDes;
 using Evvizo.Framework;
 
 namespace Evvizo.Summit.Generator.Code

@@ -1,7 +1,5 @@
 using System;
 using Evvizo.Summit.BusinessLogic.Views;
-using Evvizo.Summit.BusinessLogic.Common;
-using Evvizo.Summit.BusinessLogic.Common.DBTypes;
 
 namespace Evvizo.Summit.Generator.Code
 {

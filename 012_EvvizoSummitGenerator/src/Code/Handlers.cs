@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.IO;
-using Evvizo.Summit.BusinessLogic.Common.DBTypes;
-using Evvizo.Summit.BusinessLogic.Common;
 using Evvizo.Summit.BusinessLogic.Views;
 
 namespace Evvizo.Summit.Generator.Code

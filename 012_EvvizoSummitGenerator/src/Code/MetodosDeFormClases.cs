@@ -3,9 +3,9 @@ using System.Collections.Generic;
 
 using Evvizo.Summit.BusinessLogic.Handlers;
 using Evvizo.Summit.BusinessLogic.Views;
-using Evvizo.Essentials.BusinessLogic.Views.Filters;
+using Evvizo.Framework.BusinessLogic.Views.Filters;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using Evvizo.Essentials.BusinessLogic;
+using Evvizo.Framework.BusinessLogic;
 
 namespace Evvizo.Summit.Generator.Code
 {

@@ -1,6 +1,4 @@
 using System;
-using Evvizo.Summit.BusinessLogic.Helper;
-using Evvizo.Summit.BusinessLogic.Entidades;
 
 namespace Evvizo.Summit.Generator.Code
 {

@@ -1,8 +1,8 @@
 using System;
 using System.Data;
 using System.Reflection;
-using Evvizo.Essentials.Persistence;
-using Evvizo.Essentials.Persistence.Attribute;
+using Evvizo.Framework.Persistencia;
+using Evvizo.Framework.Persistencia.Attribute;
 
 namespace Evvizo.Summit.Generator.Database
 {

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Text;
 using System.Reflection;
 using System.Data;
-using Evvizo.Essentials.Persistence.Attribute;
-using Evvizo.Essentials.Persistence;
+using Evvizo.Framework.Persistencia.Attribute;
+using Evvizo.Framework.Persistencia;
 
 namespace Evvizo.Summit.Generator.Database
 {

@@ -8,7 +8,7 @@ namespace Evvizo.Summit.Generator.Database
         /// Only String columns get a size, e.g. Length 50 gives (50). A Length of 0 and every other
         /// type give an empty string.
         /// </summary>
-        public static string GetDBTypeLength(Evvizo.Essentials.Persistence.Attribute.ColumnAttribute columnAttribute)
+        public static string GetDBTypeLength(Evvizo.Framework.Persistencia.Attribute.ColumnAttribute columnAttribute)
         {
             string Length = "";
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Reflection;
-using Evvizo.Essentials.Persistence.Attribute;
+using Evvizo.Framework.Persistencia.Attribute;
 using System.Data;
 
 namespace Evvizo.Summit.Generator.Database

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Reflection;
-using Evvizo.Essentials.Persistence.Attribute;
-using Evvizo.Essentials.Persistence;
+using Evvizo.Framework.Persistencia.Attribute;
+using Evvizo.Framework.Persistencia;
 
 namespace Evvizo.Summit.Generator.Database
 {
@@ -130,8 +130,8 @@ namespace Evvizo.Summit.Generator.Database
             {
                 // BaseType is null for interfaces and for System.Object, so tipos must not contain
                 // such types.
-                if (type.BaseType.ToString() == "Evvizo.Essentials.Persistence.Entity" ||
-                   type.BaseType.ToString() == "Evvizo.Essentials.Persistence.BasicView")
+                if (type.BaseType.ToString() == "Evvizo.Framework.Persistencia.Entity" ||
+                   type.BaseType.ToString() == "Evvizo.Framework.Persistencia.BasicView")
                 {
                     sp.Append(LineSeparator);
                     sp.Append("-- Entity: [" + type.Name + "]\n");

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Data;
 using System.Reflection;
-using Evvizo.Essentials.Persistence.Attribute;
+using Evvizo.Framework.Persistencia.Attribute;
 
 namespace Evvizo.Summit.Generator.Database
 {

@@ -4,8 +4,8 @@ using System.Data;
 using System.Collections.Generic;
 using System.Reflection;
 
-using Evvizo.Essentials.Persistence;
-using Evvizo.Essentials.Persistence.Attribute;
+using Evvizo.Framework.Persistencia;
+using Evvizo.Framework.Persistencia.Attribute;
 
 namespace Evvizo.Summit.Generator.Database
 {

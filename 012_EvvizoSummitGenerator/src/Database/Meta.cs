@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Reflection;
-using Evvizo.Essentials.Persistence.Attribute;
-using Evvizo.Essentials.Persistence;
+using Evvizo.Framework.Persistencia.Attribute;
+using Evvizo.Framework.Persistencia;
 
 namespace Evvizo.Summit.Generator.Database
 {
@@ -431,7 +431,7 @@ namespace Evvizo.Summit.Generator.Database
             {
                 // Only direct subclasses of this exact type name are generated; deeper subclasses
                 // and views are skipped. For a type with no base class, BaseType is null.
-                if (type.BaseType.ToString() == "Evvizo.Essentials.Persistence.Entity")
+                if (type.BaseType.ToString() == "Evvizo.Framework.Persistencia.Entity")
                 {
                     sql.Append(LineSeparator);
                     sql.Append("-- Entity: [" + type.Name + "]\n");

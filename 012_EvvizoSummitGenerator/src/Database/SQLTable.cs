@@ -1,7 +1,7 @@
 using System;
 using System.Reflection;
 using System.Text;
-using Evvizo.Essentials.Persistence.Attribute;
+using Evvizo.Framework.Persistencia.Attribute;
 
 namespace Evvizo.Summit.Generator.Database
 {
@@ -59,7 +59,7 @@ namespace Evvizo.Summit.Generator.Database
         /// <param name="p">Property</param>
         /// <param name="ca">ColumnAttribute</param>
         public override void eGetEntityFields(string table, string namespaces, Type type, StringBuilder parameters, 
-            PropertyInfo p, Evvizo.Essentials.Persistence.Attribute.ColumnAttribute ca)
+            PropertyInfo p, Evvizo.Framework.Persistencia.Attribute.ColumnAttribute ca)
         {   
             // Foreign-key columns are always named "Id" plus the property name, e.g. property
             // Cliente becomes column [IdCliente]; other columns use the resolved field name.

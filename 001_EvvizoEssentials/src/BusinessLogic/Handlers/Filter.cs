@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 
-using Evvizo.Essentials.Persistence.Filters;
-using Evvizo.Essentials.BusinessLogic.Views.Filters;
+using Evvizo.Framework.Persistencia.Filters;
+using Evvizo.Framework.BusinessLogic.Views.Filters;
 
-namespace Evvizo.Essentials.BusinessLogic.Handlers {
+namespace Evvizo.Framework.BusinessLogic.Handlers {
 	/// <summary>
 	/// Implements the connection filter utilities.
 	/// </summary>
@@ -19,9 +19,9 @@ namespace Evvizo.Essentials.BusinessLogic.Handlers {
 			// loop.
 			List<EntityFilter> entityFilters = new List<EntityFilter>();
 
-			Evvizo.Essentials.BusinessLogic.Views.Filters.ViewFilter viewFilter;
+			Evvizo.Framework.BusinessLogic.Views.Filters.ViewFilter viewFilter;
 
-			foreach (Evvizo.Essentials.BusinessLogic.Views.Filters.ViewFilter viewFilterIt in filters) {
+			foreach (Evvizo.Framework.BusinessLogic.Views.Filters.ViewFilter viewFilterIt in filters) {
 				viewFilter = viewFilterIt;
 				entityFilters.Add(viewFilter.MapToEntity());
 			}

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.Common;
 
-namespace Evvizo.Essentials.Persistence.Attribute
+namespace Evvizo.Framework.Persistencia.Attribute
 {
     /// <summary>
     /// At most one per property, since AllowMultiple is false. A second ColumnAttribute on the same

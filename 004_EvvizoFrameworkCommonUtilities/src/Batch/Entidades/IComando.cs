@@ -1,4 +1,3 @@
-using Evvizo.Framework.Data.Entidades;
 
 namespace Evvizo.Framework.CommonUtilities.Batch.Entidades
 {

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
-using Evvizo.Essentials.BusinessLogic.Views.Filters;
+using Evvizo.Framework.BusinessLogic.Views.Filters;
 using Evvizo.Summit.BusinessLogic.Handlers;
 using Evvizo.Summit.BusinessLogic.Views;
 using Evvizo.Summit.Client.Sistema.Clases_y_Views_del_Sistema;
@@ -26,7 +26,7 @@ namespace Evvizo.Summit.Common
         private long _idProyecto;
         private string _cliente;
         private ProyectoView _proyecto;
-        private List<Evvizo.Essentials.BusinessLogic.Views.Filters.ViewFilter> _filtros;
+        private List<Evvizo.Framework.BusinessLogic.Views.Filters.ViewFilter> _filtros;
         #endregion
 
         #region PROPIEDADES
@@ -85,11 +85,11 @@ namespace Evvizo.Summit.Common
         /// <summary>
         /// Retorna Un Listado de Filtros Basado en la Búsqueda Deseada.
         /// </summary>
-        List<Evvizo.Essentials.BusinessLogic.Views.Filters.ViewFilter> Filtros
+        List<Evvizo.Framework.BusinessLogic.Views.Filters.ViewFilter> Filtros
         {
             get
             {
-                _filtros = new List<Evvizo.Essentials.BusinessLogic.Views.Filters.ViewFilter>();
+                _filtros = new List<Evvizo.Framework.BusinessLogic.Views.Filters.ViewFilter>();
                 // The project filter is always added, so IdProyecto must be set before the form
                 // loads.
                 _filtros.Add(new ViewCommonFilter("Proyecto", IdProyecto));
@@ -499,9 +499,9 @@ namespace Evvizo.Summit.Common
                 // partway, the class remains with only some of its attributes.
                 foreach (var atributo in clase.Atributos)
                 {
-                    Evvizo.Essentials.BusinessLogic.AbstractHandler.Delete(atributo);
+                    Evvizo.Framework.BusinessLogic.AbstractHandler.Delete(atributo);
                 }
-                Evvizo.Essentials.BusinessLogic.AbstractHandler.Delete(clase);
+                Evvizo.Framework.BusinessLogic.AbstractHandler.Delete(clase);
                 this.LoadGrilla();
             }
         }
@@ -736,7 +736,7 @@ namespace Evvizo.Summit.Common
                         // Saving the generation time makes the class visible to the
                         // FechaGeneracion filter and refreshes its column after LoadGrilla.
                         clase.FechaGeneracion = DateTime.Now;
-                        Evvizo.Essentials.BusinessLogic.AbstractHandler.Persist(clase);
+                        Evvizo.Framework.BusinessLogic.AbstractHandler.Persist(clase);
                         contador++;
                     }
                 }

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Evvizo.Essentials.BusinessLogic.Views.Filters;
+using Evvizo.Framework.BusinessLogic.Views.Filters;
 using Evvizo.Summit.BusinessLogic.Handlers;
 using Evvizo.Summit.BusinessLogic.Views;
 using Evvizo.Summit.Common.Controles.Menu;
-using Evvizo.Essentials.BusinessLogic.Views.Order;
+using Evvizo.Framework.BusinessLogic.Views.Order;
 
 namespace Evvizo.Summit.Common
 {
@@ -169,12 +169,12 @@ namespace Evvizo.Summit.Common
                 foreach (ClaseView clase in poProyecto.Clases)
                 {
                     foreach (AtributoView atributo in clase.Atributos)
-                        Evvizo.Essentials.BusinessLogic.AbstractHandler.Delete(atributo);
+                        Evvizo.Framework.BusinessLogic.AbstractHandler.Delete(atributo);
 
-                    Evvizo.Essentials.BusinessLogic.AbstractHandler.Delete(clase);
+                    Evvizo.Framework.BusinessLogic.AbstractHandler.Delete(clase);
                 }
 
-                Evvizo.Essentials.BusinessLogic.AbstractHandler.Delete(poProyecto);
+                Evvizo.Framework.BusinessLogic.AbstractHandler.Delete(poProyecto);
                 // The grid is rebuilt from the store instead of removing the row locally.
                 CargarProyectos();
             }
@@ -247,15 +247,15 @@ namespace Evvizo.Summit.Common
                     foreach (ClaseView clase in proyecto.Clases)
                     {
                         foreach (AtributoView atributo in clase.Atributos)
-                            Evvizo.Essentials.BusinessLogic.AbstractHandler.Delete(atributo);
+                            Evvizo.Framework.BusinessLogic.AbstractHandler.Delete(atributo);
 
-                        Evvizo.Essentials.BusinessLogic.AbstractHandler.Delete(clase);
+                        Evvizo.Framework.BusinessLogic.AbstractHandler.Delete(clase);
                     }
 
-                    Evvizo.Essentials.BusinessLogic.AbstractHandler.Delete(proyecto);
+                    Evvizo.Framework.BusinessLogic.AbstractHandler.Delete(proyecto);
                 }
 
-                Evvizo.Essentials.BusinessLogic.AbstractHandler.Delete(poCliente);
+                Evvizo.Framework.BusinessLogic.AbstractHandler.Delete(poCliente);
                 // Rebinding reloads the client list, and the combo takes its default selection.
                 CargarClientes(null);
             }

@@ -109,9 +109,9 @@ namespace Evvizo.Summit.Common {
                     // Matching is on the full name of the direct base type only, so a class that
                     // derives through an intermediate class is not listed. Comparing strings means
                     // this code needs no reference to those base types.
-                    if (type.BaseType.ToString() == "Evvizo.Essentials.Persistence.Entity")
+                    if (type.BaseType.ToString() == "Evvizo.Framework.Persistencia.Entity")
                        clbTypes.Items.Add(type.FullName);
-                    else if (type.BaseType.ToString() == "Evvizo.Essentials.Persistence.BasicView")
+                    else if (type.BaseType.ToString() == "Evvizo.Framework.Persistencia.BasicView")
                         clbTypes.Items.Add(type.FullName);
                     else if (type.BaseType.ToString() == "Evvizo.Framework.Persistencia.Entity")
                         clbTypes.Items.Add(type.FullName);

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Reflection;
-using Evvizo.Framework.Persistencia.Plex;
 using System.Data;
 using Evvizo.Framework.Persistencia;
 

@@ -4,7 +4,6 @@ using System.Text;
 using Evvizo.Framework.Persistencia.Attribute;
 using Evvizo.Summit.BusinessLogic;
 using System.Reflection;
-using Evvizo.Summit.Generator.Compatibility;
 
 namespace Evvizo.Summit.Generator.Database.Compatibility
 {

@@ -1,6 +1,6 @@
-using Evvizo.Essentials.Persistence.Filters;
+using Evvizo.Framework.Persistencia.Filters;
 
-namespace Evvizo.Essentials.BusinessLogic.Views.Filters {
+namespace Evvizo.Framework.BusinessLogic.Views.Filters {
 	/// <summary>
 	/// Filter that matches one property against one value; a null value is passed through to the
 	/// entity filter unchanged.
@@ -8,13 +8,13 @@ namespace Evvizo.Essentials.BusinessLogic.Views.Filters {
 	public class ViewCommonFilter : ViewFilter {
 		private object _value;
 		/// <summary>
-		/// Initializes a new instance of the <see cref="Evvizo.Essentials.BusinessLogic.Views.Filters.ViewCommonFilter"/> class.
+		/// Initializes a new instance of the <see cref="Evvizo.Framework.BusinessLogic.Views.Filters.ViewCommonFilter"/> class.
 		/// </summary>
 		public ViewCommonFilter() {
 		}
 
 		/// <summary>
-		/// Initializes a new instance of the <see cref="Evvizo.Essentials.BusinessLogic.Views.Filters.ViewCommonFilter"/> class.
+		/// Initializes a new instance of the <see cref="Evvizo.Framework.BusinessLogic.Views.Filters.ViewCommonFilter"/> class.
 		/// </summary>
 		/// <param name="propertyName">The Property name used to make a filter.</param>
 		/// <param name="value">The value used to make a filter.</param>

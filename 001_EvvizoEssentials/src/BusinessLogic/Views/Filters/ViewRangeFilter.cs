@@ -1,6 +1,6 @@
-using Evvizo.Essentials.Persistence.Filters;
+using Evvizo.Framework.Persistencia.Filters;
 
-namespace Evvizo.Essentials.BusinessLogic.Views.Filters {
+namespace Evvizo.Framework.BusinessLogic.Views.Filters {
 	/// <summary>
 	///	Implements a view filter to Range Filtering Entities.
 	/// </summary>

@@ -1,6 +1,6 @@
-using Evvizo.Essentials.Persistence.Order;
+using Evvizo.Framework.Persistencia.Order;
 
-namespace Evvizo.Essentials.BusinessLogic.Views.Order
+namespace Evvizo.Framework.BusinessLogic.Views.Order
 {
 	/// <summary>
 	/// View Field Order.
@@ -15,13 +15,13 @@ namespace Evvizo.Essentials.BusinessLogic.Views.Order
 		private bool _ascending = true;
 
 		/// <summary>
-		/// Initializes a new instance of the <see cref="Evvizo.Essentials.BusinessLogic.Views.Order.ViewFieldOrder"/> class.
+		/// Initializes a new instance of the <see cref="Evvizo.Framework.BusinessLogic.Views.Order.ViewFieldOrder"/> class.
 		/// </summary>
 		public ViewFieldOrder() {
 		}
 
 		/// <summary>
-		/// Initializes a new instance of the <see cref="Evvizo.Essentials.BusinessLogic.Views.Order.ViewFieldOrder"/> class.
+		/// Initializes a new instance of the <see cref="Evvizo.Framework.BusinessLogic.Views.Order.ViewFieldOrder"/> class.
 		/// </summary>
 		/// <param name="propertyName">Property name.</param>
 		public ViewFieldOrder(string propertyName) {
@@ -30,7 +30,7 @@ namespace Evvizo.Essentials.BusinessLogic.Views.Order
 		}
 
 		/// <summary>
-		/// Initializes a new instance of the <see cref="Evvizo.Essentials.BusinessLogic.Views.Order.ViewFieldOrder"/> class.
+		/// Initializes a new instance of the <see cref="Evvizo.Framework.BusinessLogic.Views.Order.ViewFieldOrder"/> class.
 		/// </summary>
 		/// <param name="propertyName">Property name.</param>
 		/// <param name="ascending">If set to <c>true</c> ascending.</param>
@@ -61,11 +61,11 @@ namespace Evvizo.Essentials.BusinessLogic.Views.Order
 		/// Maps to entity.
 		/// </summary>
 		/// <returns>The entity filter mapped from the properties filled out into the filter.</returns>
-		public Evvizo.Essentials.Persistence.Order.FieldOrder MapToEntity()
+		public Evvizo.Framework.Persistencia.Order.FieldOrder MapToEntity()
 		{
 			// Builds a new FieldOrder on every call; later changes to this view object do not
 			// reach a FieldOrder already mapped.
-			return new Evvizo.Essentials.Persistence.Order.FieldOrder(PropertyName, Ascending);
+			return new Evvizo.Framework.Persistencia.Order.FieldOrder(PropertyName, Ascending);
 		}
 	}
 }

@@ -7,7 +7,7 @@ using Evvizo.Summit.BusinessLogic.Views;
 using Evvizo.Summit.Common.Controles.Menu;
 using Evvizo.Summit.Common.Controles.Menu.Builder;
 using Evvizo.Summit.Common.Properties;
-using Evvizo.Essentials.BusinessLogic;
+using Evvizo.Framework.BusinessLogic;
 #endregion
 
 namespace Evvizo.Summit.Common.Preferencias

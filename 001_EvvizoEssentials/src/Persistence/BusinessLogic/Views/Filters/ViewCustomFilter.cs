@@ -1,10 +1,10 @@
 using System.Data;
 
-using Evvizo.Essentials.Persistence.Filters;
+using Evvizo.Framework.Persistencia.Filters;
 
-using Evvizo.Essentials.BusinessLogic.Views.Filters;
+using Evvizo.Framework.BusinessLogic.Views.Filters;
 
-namespace Evvizo.Essentials.Persistence.BusinessLogic.Views.Filters {
+namespace Evvizo.Framework.BusinessLogic.Views.Filters {
 	/// <summary>
 	/// Implements a view filter for custom sql strings
 	/// </summary>
@@ -21,13 +21,13 @@ namespace Evvizo.Essentials.Persistence.BusinessLogic.Views.Filters {
 		private DbType _dbType;
 		private object _value;
 		/// <summary>
-		/// Initializes a new instance of the <see cref="Evvizo.Essentials.Persistence.BusinessLogic.Views.Filters.ViewCustomFilter"/> class.
+		/// Initializes a new instance of the <see cref="Evvizo.Framework.BusinessLogic.Views.Filters.ViewCustomFilter"/> class.
 		/// </summary>
 		public ViewCustomFilter() {
 		}
 
 		/// <summary>
-		/// Initializes a new instance of the <see cref="Evvizo.Essentials.Persistence.BusinessLogic.Views.Filters.ViewCustomFilter"/> class.
+		/// Initializes a new instance of the <see cref="Evvizo.Framework.BusinessLogic.Views.Filters.ViewCustomFilter"/> class.
 		/// </summary>
 		/// <param name="externParamName">The parameter name sent to the customFileter.</param>
 		/// <param name="dbType">The database type.</param>
