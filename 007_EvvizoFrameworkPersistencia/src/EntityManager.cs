@@ -137,7 +137,7 @@ namespace Evvizo.Framework.Persistencia
         /// </summary>
         public static object CreateInstance(string prefix, DataRow row, Type type)
         {
-            BasicEntity entity = (BasicEntity)Activator.CreateInstance(type);
+            object entity = Activator.CreateInstance(type);
             foreach (PropertyInfo p in type.GetProperties())
             {
                 ColumnAttribute column = GetColumn(p);
@@ -164,8 +164,12 @@ namespace Evvizo.Framework.Persistencia
                         p.SetValue(entity, ConvertTo(row[columnName], p.PropertyType), null);
                 }
             }
-            entity.IsLoaded = true;
-            entity.SetModified(false);
+            BasicEntity loaded = entity as BasicEntity;
+            if (loaded != null)
+            {
+                loaded.IsLoaded = true;
+                loaded.SetModified(false);
+            }
             return entity;
         }
 

@@ -26,7 +26,7 @@ namespace Evvizo.Summit.Data.Entities
         }
 
         private ClaseEntity _claseBase;
-        [Column(FKReference = true, FKName = "IdClase", DBType = DbType.Int64)]
+        [Column(FKReference = true, FKName = "IdClaseBase", DBType = DbType.Int64)]
         public ClaseEntity ClaseBase
         {
             get
@@ -56,7 +56,7 @@ namespace Evvizo.Summit.Data.Entities
         }
 
         private ClaseEntity _claseVista;
-        [Column(FKReference = true, FKName = "IdClase", DBType = DbType.Int64)]
+        [Column(FKReference = true, FKName = "IdClaseVista", DBType = DbType.Int64)]
         public ClaseEntity ClaseVista
         {
             get

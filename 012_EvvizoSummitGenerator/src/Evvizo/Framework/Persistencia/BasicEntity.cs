@@ -39,10 +39,10 @@ namespace Evvizo.Framework.Persistencia
 			set { _isModified = value; }
 		}
 
-		public bool IsDeleted
+		internal bool IsDeleted
 		{
 			get { return _isDeleted; }
-			protected set { _isDeleted = value; }
+			set { _isDeleted = value; }
 		}
 
 		public void SetModified(bool modified)

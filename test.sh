@@ -1,0 +1,19 @@
+#!/usr/bin/env bash
+# Builds the solution and runs the tests under Mono against a MariaDB database of their own.
+# Installs what is missing first (Debian packages; NuGet restore comes with the build).
+set -euo pipefail
+cd "$(dirname "$0")"
+missing=()
+command -v mono >/dev/null || missing+=(mono-complete)
+command -v xvfb-run >/dev/null || missing+=(xvfb xauth)
+command -v mysqld >/dev/null || missing+=(mariadb-server)
+if [ ${#missing[@]} -gt 0 ]; then
+  apt-get update -qq
+  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${missing[@]}" >/dev/null
+fi
+dotnet build Evvizo.sln -nologo -v q
+bash db/setup.sh summit_test fresh
+packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
+export MONO_IOMAP=all
+mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/Evvizo.Tests.dll -noshadow | tee /tmp/evvizo-tests.log
+awk '/Total:/ { gsub(",", ""); t=$3; f=$7+$5; s=$9 } END { printf "tests: %d passed, %d failed, %d skipped\n", t-f-s, f, s; exit (f > 0 || t == 0) }' /tmp/evvizo-tests.log
