@@ -112,12 +112,10 @@ namespace Evvizo.Summit.Common
                 else
                 {
                     // A non-null Proyecto means edit mode. The existing view is updated and
-                    // persisted without the duplicate check.
+                    // persisted without the duplicate check; its creation date is kept.
                     if (Proyecto != null)
                     {
                         Proyecto.Nombre = txtProyecto.Text;
-                        // The creation date is reset to now on every edit as well.
-                        Proyecto.FechaCreacion = DateTime.Now;
                         Proyecto.Path = txtPath.Text;
                         AbstractHandler.Persist(Proyecto);
                         ((FormCliente)Owner).CargarProyectos();

@@ -7,12 +7,11 @@ using System.Windows.Forms.VisualStyles;
 using Evvizo.Framework.BusinessLogic.Views.Filters;
 using Evvizo.Summit.BusinessLogic.Handlers;
 using Evvizo.Summit.BusinessLogic.Views;
-using Evvizo.Summit.Client.Sistema.Clases_y_Views_del_Sistema;
-using Evvizo.Summit.Client.Sistema.Proyectos;
 using Evvizo.Summit.Common.Controles.Menu;
 using Evvizo.Summit.Common.Properties;
 using Evvizo.Summit.Common.Preferencias;
 using Evvizo.Summit.Generator.Code;
+using ErrorAtributo = Evvizo.Framework.EntityDefinitions.Views.ErrorAtributo;
 
 namespace Evvizo.Summit.Common
 {

@@ -101,10 +101,11 @@ namespace Evvizo.Summit.Common
             {
                 ViewRangeFilter cvRangeFilter = new ViewRangeFilter();
                 cvRangeFilter.PropertyName = "FechaCreacion";
-                cvRangeFilter.RangeStart = dtpFecha.Value;
-                // The range starts at the picked value and ends one day later. For example, a pick
-                // of 10 March gives 10 March to 11 March, so one day's projects are matched.
-                cvRangeFilter.RangeFinish = dtpFecha.Value.AddDays(1);
+                cvRangeFilter.RangeStart = dtpFecha.Value.Date;
+                // The range starts at midnight of the picked day and ends one day later. For
+                // example, a pick of 10 March gives 10 March to 11 March, so one day's projects
+                // are matched.
+                cvRangeFilter.RangeFinish = dtpFecha.Value.Date.AddDays(1);
                 filters.Add(cvRangeFilter);
             }
 

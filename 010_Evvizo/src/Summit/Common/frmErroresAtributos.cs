@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
+using ErrorAtributo = Evvizo.Framework.EntityDefinitions.Views.ErrorAtributo;
 #endregion
 
 namespace Evvizo.Summit.Common

@@ -14,7 +14,6 @@ using System.Reflection;
 using System.Text;
 using System.IO;
 using System.Diagnostics;
-using Evvizo.Summit.Common.Controles.Menu.Constantes;
 
 #endregion
 

@@ -14,7 +14,16 @@ namespace Evvizo.Summit.Common.Controles.Menu
             [StringValue("Grilla")]Grilla,
             [StringValue("Form")]Form,
             [StringValue("Entidades")]Entidades,
-            [StringValue("Configuracion")]Configuracion
+            [StringValue("Configuracion")]Configuracion,
+            [StringValue("Listar")]Listar,
+            [StringValue("Gestion")]Gestion,
+            [StringValue("Busqueda")]Busqueda,
+            [StringValue("Acciones Clases")]AccionesClases,
+            [StringValue("Inicio")]Inicio,
+            [StringValue("Entidad")]TabEntidad,
+            [StringValue("Generar Script")]GenerarScript,
+            [StringValue("Generar Script Extra")]GenerarScriptExtra,
+            [StringValue("Inicio")]Tab_Inicio
         }
 
         public enum Paneles
@@ -36,7 +45,18 @@ namespace Evvizo.Summit.Common.Controles.Menu
             /// </summary>
             [StringValue("Dll Data")]Data,
             [StringValue("Script")]Script,
-            [StringValue("Preferencias")]Preferencias
+            [StringValue("Preferencias")]Preferencias,
+            [StringValue("Listar")]Listar,
+            [StringValue("Proceso")]Proceso,
+            [StringValue("Clases")]AccionesClases,
+            [StringValue("Generación")]CrudAdicionales,
+            [StringValue("Selección")]BotonesAuxiliares,
+            [StringValue("Acciones")]Acciones,
+            [StringValue("Otros")]PanelOtros,
+            [StringValue("Assembly")]GenerarScript,
+            [StringValue("Recursos")]ScriptRecursos,
+            [StringValue("Script")]GenerarScriptPanel,
+            [StringValue("Carpeta destino")]CarpetaResultadoScript
         }
 
         public enum BotonesForm
@@ -83,7 +103,26 @@ namespace Evvizo.Summit.Common.Controles.Menu
 
             #region Configuracion
             [StringValue("Cargar")]Cargar,
-            [StringValue("Configurar")]Configurar
+            [StringValue("Configurar")]Configurar,
+            #endregion
+
+            #region Listado y clases
+            [StringValue("Editar")]Editar,
+            [StringValue("Copiar")]CopiarClase,
+            [StringValue("Editar")]EditarClase,
+            [StringValue("Eliminar")]EliminarClase,
+            [StringValue("Generar Clases")]GenerarClases,
+            [StringValue("Invertir Selección")]InvertirSeleccion,
+            [StringValue("Generar Solución")]GenerarSolucion,
+            #endregion
+
+            #region Dialogos y script
+            [StringValue("Aceptar")]btnOK,
+            [StringValue("Cancelar")]btnCancelar,
+            [StringValue("Eliminar Tags")]btnEliminarXTAG,
+            [StringValue("Invertir Selección")]InvertirSeleccionAssembly,
+            [StringValue("Buscar")]BuscarArchivo,
+            [StringValue("Generar")]Generar
             #endregion
         }
 

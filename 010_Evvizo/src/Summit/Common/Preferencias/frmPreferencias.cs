@@ -1,11 +1,9 @@
 #region using
 using System;
 using System.Windows.Forms;
-using Evvizo.Summit.BusinessLogic.Entities;
 using Evvizo.Summit.BusinessLogic.Handlers;
 using Evvizo.Summit.BusinessLogic.Views;
 using Evvizo.Summit.Common.Controles.Menu;
-using Evvizo.Summit.Common.Controles.Menu.Builder;
 using Evvizo.Summit.Common.Properties;
 using Evvizo.Framework.BusinessLogic;
 #endregion

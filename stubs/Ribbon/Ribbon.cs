@@ -1,0 +1,246 @@
+// Stand-in for the "Office 2007 style" WinForms ribbon library, which no registry serves: a plain
+// working control with the members the forms call. It shows its tabs as tab pages, each panel as a
+// group of buttons and the orb as a menu button, and raises Click on the clicked item.
+using System.Collections.ObjectModel;
+using System.Drawing;
+
+namespace System.Windows.Forms
+{
+    public enum RibbonButtonStyle { Normal, DropDown, SplitDropDown }
+
+    public enum RibbonArrowDirection { Up, Down, Left, Right }
+
+    public enum RibbonElementSizeMode { None, DropDown, Overflow, Compact, Medium, Large }
+
+    public class Ribbon : Control
+    {
+        private readonly RibbonTabCollection _tabs;
+        private readonly RibbonOrbDropDown _orbDropDown = new RibbonOrbDropDown();
+        private readonly RibbonQuickAccessToolbar _quickAccessToolbar = new RibbonQuickAccessToolbar();
+        private readonly TabControl _tabControl = new TabControl();
+        private readonly Button _orb = new Button();
+        private bool _orbVisible = true;
+
+        public Ribbon()
+        {
+            _tabs = new RibbonTabCollection(this);
+            Dock = DockStyle.Top;
+            Height = 138;
+            _orb.Text = "Menú";
+            _orb.Dock = DockStyle.Left;
+            _orb.Width = 60;
+            _orb.Click += delegate { ShowOrbMenu(); };
+            _tabControl.Dock = DockStyle.Fill;
+            Controls.Add(_tabControl);
+            Controls.Add(_orb);
+        }
+
+        public RibbonTabCollection Tabs { get { return _tabs; } }
+
+        public RibbonOrbDropDown OrbDropDown { get { return _orbDropDown; } }
+
+        public RibbonQuickAccessToolbar QuickAcessToolbar { get { return _quickAccessToolbar; } }
+
+        public Image OrbImage
+        {
+            get { return _orb.Image; }
+            set { _orb.Image = value; _orb.Text = value == null ? "Menú" : ""; }
+        }
+
+        public bool OrbVisible
+        {
+            get { return _orbVisible; }
+            set { _orbVisible = value; _orb.Visible = value; }
+        }
+
+        public bool QuickAccessVisible { get; set; }
+
+        public bool Minimized { get; set; }
+
+        public int TabSpacing { get; set; }
+
+        private void ShowOrbMenu()
+        {
+            ContextMenuStrip menu = new ContextMenuStrip();
+            foreach (RibbonButton item in OrbDropDown.MenuItems)
+            {
+                RibbonButton clicked = item;
+                menu.Items.Add(item.Text, item.Image, delegate { clicked.PerformClick(); });
+            }
+            menu.Show(_orb, new Point(0, _orb.Height));
+        }
+
+        /// <summary>Shows the tabs, panels and buttons anew after any of them is added.</summary>
+        internal void Rebuild()
+        {
+            _tabControl.TabPages.Clear();
+            foreach (RibbonTab tab in Tabs)
+            {
+                TabPage page = new TabPage(tab.Text);
+                FlowLayoutPanel panels = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false };
+                foreach (RibbonPanel panel in tab.Panels)
+                {
+                    GroupBox group = new GroupBox { Text = panel.Text, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
+                    FlowLayoutPanel buttons = new FlowLayoutPanel { Location = new Point(3, 18), AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false };
+                    foreach (RibbonButton item in panel.Items)
+                    {
+                        RibbonButton clicked = item;
+                        Button button = new Button
+                        {
+                            Text = item.Text, Image = item.Image ?? item.SmallImage, AutoSize = true,
+                            TextImageRelation = TextImageRelation.ImageAboveText, MinimumSize = new Size(60, 60)
+                        };
+                        button.Click += delegate { clicked.PerformClick(); };
+                        buttons.Controls.Add(button);
+                    }
+                    group.Controls.Add(buttons);
+                    panels.Controls.Add(group);
+                }
+                page.Controls.Add(panels);
+                _tabControl.TabPages.Add(page);
+            }
+        }
+    }
+
+    public class RibbonTabCollection : Collection<RibbonTab>
+    {
+        private readonly Ribbon _owner;
+
+        internal RibbonTabCollection(Ribbon owner) { _owner = owner; }
+
+        protected override void InsertItem(int index, RibbonTab item)
+        {
+            item.Owner = _owner;
+            base.InsertItem(index, item);
+            _owner.Rebuild();
+        }
+    }
+
+    public class RibbonTab
+    {
+        private readonly RibbonPanelCollection _panels;
+
+        public RibbonTab() { _panels = new RibbonPanelCollection(this); }
+
+        public string Text { get; set; }
+
+        public object Tag { get; set; }
+
+        public RibbonPanelCollection Panels { get { return _panels; } }
+
+        internal Ribbon Owner { get; set; }
+    }
+
+    public class RibbonPanelCollection : Collection<RibbonPanel>
+    {
+        private readonly RibbonTab _owner;
+
+        internal RibbonPanelCollection(RibbonTab owner) { _owner = owner; }
+
+        protected override void InsertItem(int index, RibbonPanel item)
+        {
+            item.OwnerTab = _owner;
+            base.InsertItem(index, item);
+            if (_owner.Owner != null) _owner.Owner.Rebuild();
+        }
+    }
+
+    public class RibbonPanel
+    {
+        private readonly RibbonItemCollection _items;
+
+        public RibbonPanel() { _items = new RibbonItemCollection(this); }
+
+        public string Text { get; set; }
+
+        public object Tag { get; set; }
+
+        public bool ButtonMoreVisible { get; set; }
+
+        public RibbonItemCollection Items { get { return _items; } }
+
+        internal RibbonTab OwnerTab { get; set; }
+    }
+
+    public class RibbonItemCollection : Collection<RibbonButton>
+    {
+        private readonly RibbonPanel _owner;
+
+        internal RibbonItemCollection(RibbonPanel owner) { _owner = owner; }
+
+        protected override void InsertItem(int index, RibbonButton item)
+        {
+            item.OwnerPanel = _owner;
+            base.InsertItem(index, item);
+            if (_owner.OwnerTab != null && _owner.OwnerTab.Owner != null) _owner.OwnerTab.Owner.Rebuild();
+        }
+    }
+
+    public class RibbonButton
+    {
+        public event EventHandler Click;
+
+        public string Text { get; set; }
+
+        public object Tag { get; set; }
+
+        public Image Image { get; set; }
+
+        public Image SmallImage { get; set; }
+
+        public RibbonButtonStyle Style { get; set; }
+
+        public RibbonArrowDirection DropDownArrowDirection { get; set; }
+
+        public Size DropDownArrowSize { get; set; }
+
+        public RibbonElementSizeMode MaxSizeMode { get; set; }
+
+        public RibbonPanel OwnerPanel { get; internal set; }
+
+        public RibbonTab OwnerTab { get { return OwnerPanel == null ? null : OwnerPanel.OwnerTab; } }
+
+        public void PerformClick()
+        {
+            if (Click != null) Click(this, EventArgs.Empty);
+        }
+    }
+
+    public class RibbonOrbMenuItem : RibbonButton
+    {
+    }
+
+    public class RibbonOrbDropDown
+    {
+        private readonly Collection<RibbonButton> _menuItems = new Collection<RibbonButton>();
+
+        public Collection<RibbonButton> MenuItems { get { return _menuItems; } }
+
+        public int BorderRoundness { get; set; }
+
+        public Point Location { get; set; }
+
+        public string Name { get; set; }
+
+        public Size Size { get; set; }
+
+        public int TabIndex { get; set; }
+    }
+
+    public class RibbonQuickAccessToolbar
+    {
+        public string AltKey { get; set; }
+
+        public Image Image { get; set; }
+
+        public object Tag { get; set; }
+
+        public string Text { get; set; }
+
+        public string ToolTip { get; set; }
+
+        public Image ToolTipImage { get; set; }
+
+        public string ToolTipTitle { get; set; }
+    }
+}
