@@ -1,5 +1,6 @@
 #!/usr/bin/env bash
-# Builds the solution and runs the tests under Mono against a MariaDB database of their own.
+# Builds the solution and runs the tests under Mono against a MariaDB database of their own
+# (the form tests under Xvfb when there is no display).
 # Installs what is missing first (Debian packages; NuGet restore comes with the build).
 set -euo pipefail
 cd "$(dirname "$0")"
@@ -15,5 +16,8 @@ dotnet build Evvizo.sln -nologo -v q
 bash db/setup.sh summit_test fresh
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 export MONO_IOMAP=all
-mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/Evvizo.Tests.dll -noshadow | tee /tmp/evvizo-tests.log
+run=(mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/Evvizo.Tests.dll -noshadow)
+# The form tests need a display: Xvfb's where there is none.
+if [ -z "${DISPLAY:-}" ]; then run=(xvfb-run -a "${run[@]}"); fi
+"${run[@]}" | tee /tmp/evvizo-tests.log
 awk '/Total:/ { gsub(",", ""); t=$3; f=$7+$5; s=$9 } END { printf "tests: %d passed, %d failed, %d skipped\n", t-f-s, f, s; exit (f > 0 || t == 0) }' /tmp/evvizo-tests.log
