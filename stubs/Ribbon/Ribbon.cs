@@ -14,7 +14,7 @@ namespace System.Windows.Forms
 
     public class Ribbon : Control
     {
-        private readonly RibbonTabCollection _tabs;
+        private readonly RibbonCollection<RibbonTab> _tabs;
         private readonly RibbonOrbDropDown _orbDropDown = new RibbonOrbDropDown();
         private readonly RibbonQuickAccessToolbar _quickAccessToolbar = new RibbonQuickAccessToolbar();
         private readonly TabControl _tabControl = new TabControl();
@@ -23,7 +23,7 @@ namespace System.Windows.Forms
 
         public Ribbon()
         {
-            _tabs = new RibbonTabCollection(this);
+            _tabs = new RibbonCollection<RibbonTab>(tab => { tab.Owner = this; Rebuild(); });
             Dock = DockStyle.Top;
             Height = 138;
             _orb.Text = "Menú";
@@ -35,7 +35,7 @@ namespace System.Windows.Forms
             Controls.Add(_orb);
         }
 
-        public RibbonTabCollection Tabs { get { return _tabs; } }
+        public RibbonCollection<RibbonTab> Tabs { get { return _tabs; } }
 
         public RibbonOrbDropDown OrbDropDown { get { return _orbDropDown; } }
 
@@ -102,54 +102,51 @@ namespace System.Windows.Forms
         }
     }
 
-    public class RibbonTabCollection : Collection<RibbonTab>
+    /// <summary>A list that tells its owner of each item added.</summary>
+    public class RibbonCollection<T> : Collection<T>
     {
-        private readonly Ribbon _owner;
+        private readonly Action<T> _added;
 
-        internal RibbonTabCollection(Ribbon owner) { _owner = owner; }
+        internal RibbonCollection(Action<T> added) { _added = added; }
 
-        protected override void InsertItem(int index, RibbonTab item)
+        protected override void InsertItem(int index, T item)
         {
-            item.Owner = _owner;
             base.InsertItem(index, item);
-            _owner.Rebuild();
+            _added(item);
         }
     }
 
     public class RibbonTab
     {
-        private readonly RibbonPanelCollection _panels;
+        private readonly RibbonCollection<RibbonPanel> _panels;
 
-        public RibbonTab() { _panels = new RibbonPanelCollection(this); }
+        public RibbonTab()
+        {
+            _panels = new RibbonCollection<RibbonPanel>(panel => { panel.OwnerTab = this; Changed(); });
+        }
 
         public string Text { get; set; }
 
         public object Tag { get; set; }
 
-        public RibbonPanelCollection Panels { get { return _panels; } }
+        public RibbonCollection<RibbonPanel> Panels { get { return _panels; } }
 
         internal Ribbon Owner { get; set; }
-    }
 
-    public class RibbonPanelCollection : Collection<RibbonPanel>
-    {
-        private readonly RibbonTab _owner;
-
-        internal RibbonPanelCollection(RibbonTab owner) { _owner = owner; }
-
-        protected override void InsertItem(int index, RibbonPanel item)
+        internal void Changed()
         {
-            item.OwnerTab = _owner;
-            base.InsertItem(index, item);
-            if (_owner.Owner != null) _owner.Owner.Rebuild();
+            if (Owner != null) Owner.Rebuild();
         }
     }
 
     public class RibbonPanel
     {
-        private readonly RibbonItemCollection _items;
+        private readonly RibbonCollection<RibbonButton> _items;
 
-        public RibbonPanel() { _items = new RibbonItemCollection(this); }
+        public RibbonPanel()
+        {
+            _items = new RibbonCollection<RibbonButton>(item => { item.OwnerPanel = this; if (OwnerTab != null) OwnerTab.Changed(); });
+        }
 
         public string Text { get; set; }
 
@@ -157,23 +154,9 @@ namespace System.Windows.Forms
 
         public bool ButtonMoreVisible { get; set; }
 
-        public RibbonItemCollection Items { get { return _items; } }
+        public RibbonCollection<RibbonButton> Items { get { return _items; } }
 
         internal RibbonTab OwnerTab { get; set; }
-    }
-
-    public class RibbonItemCollection : Collection<RibbonButton>
-    {
-        private readonly RibbonPanel _owner;
-
-        internal RibbonItemCollection(RibbonPanel owner) { _owner = owner; }
-
-        protected override void InsertItem(int index, RibbonButton item)
-        {
-            item.OwnerPanel = _owner;
-            base.InsertItem(index, item);
-            if (_owner.OwnerTab != null && _owner.OwnerTab.Owner != null) _owner.OwnerTab.Owner.Rebuild();
-        }
     }
 
     public class RibbonButton
