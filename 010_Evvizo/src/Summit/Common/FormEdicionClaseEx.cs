@@ -205,9 +205,20 @@ namespace Evvizo.Summit.Common
                 DefinicionEnumView definicion = atributo.Enum ?? new DefinicionEnumView { Proyecto = Proyecto };
                 definicion.Nombre = extra.NombreEnum;
                 definicion.FechaEdicion = DateTime.Now;
-                definicion.Valores.Clear();
+                List<ValoresEnumView> valores = new List<ValoresEnumView>();
                 foreach (ItemEnum item in extra.ValoresEnum)
-                    definicion.Valores.Add(new ValoresEnumView { Id = item.Id, Nombre = item.Nombre, Valor = item.Valor, DefinicionEnum = definicion });
+                {
+                    // A value the enum held is edited in place; the others are new.
+                    ValoresEnumView valor = item.Id == 0 ? null : definicion.Valores.Find(v => v.Id == item.Id);
+                    if (valor == null)
+                        valor = new ValoresEnumView { DefinicionEnum = definicion };
+                    valor.Nombre = item.Nombre;
+                    valor.Valor = item.Valor;
+                    valores.Add(valor);
+                }
+                definicion.Valores.Clear();
+                definicion.Valores.AddRange(valores);
+                definicion.SynchronizeCollections();
                 atributo.Enum = definicion;
             }
             else
