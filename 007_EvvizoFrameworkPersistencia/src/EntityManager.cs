@@ -67,7 +67,7 @@ namespace Evvizo.Framework.Persistencia
             StringBuilder text = new StringBuilder(command.CommandText);
             foreach (DbParameter parameter in command.Parameters)
                 text.Append(" ").Append(parameter.ParameterName).Append("=").Append(parameter.Value);
-            System.Diagnostics.Trace.WriteLine(text.ToString(), "SQL");
+            Logger.Write("SQL: " + text);
         }
 
         /// <summary>

@@ -235,7 +235,7 @@ namespace Evvizo.Summit.Common
                 txtNombre.Focus();
                 return;
             }
-            if (EsNueva && Clase.Id == 0 && MetodosDeFormClases.ClaseExisteEnLaBase(txtNombre.Text, Proyecto))
+            if (EsNueva && MetodosDeFormClases.ClaseExisteEnLaBase(txtNombre.Text, Proyecto))
             {
                 MessageBox.Show(this, "La clase, que desea agregar, ya existe en el proyecto.", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
