@@ -16,9 +16,11 @@ namespace Evvizo.Tests
             return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
-        public static void Click(Form form, MenuEnums.Paneles panel, MenuEnums.BotonesForm boton, string answer = "OK")
+        /// <summary>Clicks the ribbon button; true when a message box came up and was answered.</summary>
+        public static bool Click(Form form, MenuEnums.Paneles panel, MenuEnums.BotonesForm boton, string answer = "OK")
         {
             RibbonMenuExt menu = Field<RibbonMenuExt>(form, "rmeMenu");
+            bool answered = false;
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += delegate
             {
@@ -27,6 +29,7 @@ namespace Evvizo.Tests
                         foreach (Control control in box.Controls)
                             if (control is Button && control.Text == answer)
                             {
+                                answered = true;
                                 ((Button)control).PerformClick();
                                 return;
                             }
@@ -40,7 +43,7 @@ namespace Evvizo.Tests
                             if ((MenuEnums.Paneles)p.Tag == panel && (MenuEnums.BotonesForm)b.Tag == boton)
                             {
                                 b.PerformClick();
-                                return;
+                                return answered;
                             }
                 throw new ArgumentException("No button " + boton + " in panel " + panel);
             }
@@ -48,6 +51,32 @@ namespace Evvizo.Tests
             {
                 timer.Dispose();
             }
+        }
+
+        /// <summary>Once a form of type T shows (a modal dialog), a timer hands it to the action.</summary>
+        public static void WhenShown<T>(Action<T> action) where T : Form
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+                    if (form is T && form.Visible)
+                    {
+                        timer.Dispose();
+                        action((T)form);
+                        return;
+                    }
+            };
+            timer.Start();
+        }
+
+        /// <summary>The first open form of type T.</summary>
+        public static T Open<T>() where T : Form
+        {
+            foreach (Form form in Application.OpenForms)
+                if (form is T)
+                    return (T)form;
+            return null;
         }
     }
 }

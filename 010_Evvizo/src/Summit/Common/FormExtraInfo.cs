@@ -259,13 +259,15 @@ namespace Evvizo.Summit.Common
 		}
 
 		/// <summary>
-		/// Only direct children of the tab page are inspected. Each TextBox's Tag supplies the
-		/// field name in the warning, and a TextBox with a null Tag would throw here.
+		/// The tab page's text boxes sit in group boxes, which are searched too. Each TextBox's Tag
+		/// supplies the field name in the warning, and a TextBox with a null Tag would throw here.
 		/// </summary>
-		private bool TextBoxInTabPage(TabPage ctlTabPage)
+		private bool TextBoxInTabPage(Control ctlTabPage)
 		{
 			foreach (Control ctlParam in ctlTabPage.Controls)
 			{
+				if (ctlParam is GroupBox && !TextBoxInTabPage(ctlParam))
+					return false;
 				if (ctlParam is TextBox && ctlParam.Text == "")
 				{
 					MessageBox.Show(this, "Debe poner el " + ctlParam.Tag.ToString() + ".", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Warning);
