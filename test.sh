@@ -14,9 +14,9 @@ if [ ${#missing[@]} -gt 0 ]; then
 fi
 dotnet build Evvizo.sln -nologo -v q
 bash db/setup.sh summit_test fresh
-packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 export MONO_IOMAP=all
-run=(mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/Evvizo.Tests.dll -noshadow)
+# The runner is copied beside the tests by the build, so Application.StartupPath finds the templates.
+run=(mono tests/bin/Debug/xunit.console.exe tests/bin/Debug/Evvizo.Tests.dll -noshadow)
 # The form tests need a display: Xvfb's where there is none.
 if [ -z "${DISPLAY:-}" ]; then run=(xvfb-run -a "${run[@]}"); fi
 "${run[@]}" | tee /tmp/evvizo-tests.log

@@ -1,6 +1,8 @@
 using System;
 using Evvizo.Summit.Data.Entities;
 using Evvizo.Summit.Generator.Database;
+using Evvizo.Summit.Generator.Database.Compatibility;
+using Older = Evvizo.Framework.EntityDefinitions.Entitys;
 using Xunit;
 
 namespace Evvizo.Tests
@@ -23,6 +25,21 @@ namespace Evvizo.Tests
             Assert.Contains("@pId BIGINT OUTPUT", procedures);
             Assert.Contains("@pNombre_ExactMatching INT = NULL", procedures);
             Assert.Contains("@pFechaCreacion_Start DATETIME", procedures);
+        }
+
+        [Fact]
+        public void CompatibilityBuildersWriteTheScriptsOfAnOlderGenerationAssembly()
+        {
+            string assembly = typeof(Older.ClienteEntity).Assembly.Location;
+            Type[] types = { typeof(Older.ClienteEntity), typeof(Older.ProyectoEntity) };
+
+            string tables = GenerateContextDeprecated.StrategyTableTSQL(assembly).Generate(types, true).ToString();
+            string procedures = GenerateContextDeprecated.StrategyStoredTSQL(assembly).Generate(types).ToString();
+
+            Assert.Contains("CREATE TABLE [dbo].[Proyecto]", tables);
+            Assert.Contains("[IdCliente]", tables);
+            Assert.Contains("f_Proyecto_FindBy", procedures);
+            Assert.Contains("f_Cliente_New", procedures);
         }
     }
 }

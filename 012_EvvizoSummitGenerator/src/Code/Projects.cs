@@ -205,7 +205,7 @@ namespace Evvizo.Summit.Generator.Code
             {
                 if (Directory.Exists(pathReferencias))
                 {
-                    char[] pathSeparator = @"\".ToCharArray();
+                    char[] pathSeparator = @"\/".ToCharArray();
 
                     Directory.CreateDirectory(pathSolucion + @"\Referencias");
                     string[] referencias = Directory.GetFiles(pathReferencias, "*.dll");
@@ -213,7 +213,7 @@ namespace Evvizo.Summit.Generator.Code
 
                     foreach (string pathfile in referencias)
                     {
-                        // Keeps only the file name after the last backslash.
+                        // Keeps only the file name after the last directory separator.
                         dllName = pathfile.Split(pathSeparator)[pathfile.Split(pathSeparator).Length - 1];
 
                         File.Copy(pathfile, pathSolucion + @"\Referencias\" + dllName);

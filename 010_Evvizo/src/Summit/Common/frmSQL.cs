@@ -116,14 +116,14 @@ namespace Evvizo.Summit.Common {
                         clbTypes.Items.Add(type.FullName);
                 }
 
-                // The script name is the text between the last backslash and ".Data" in the
-                // dialog's file name. For example, "C:\bin\Ventas.Data.dll" gives "Ventas". The
+                // The script name is the text between the last directory separator and ".Data" in
+                // the loaded path. For example, "C:\bin\Ventas.Data.dll" gives "Ventas". The
                 // framework definitions assembly gets a fixed name instead.
-                if (!ofdOpenAssembly.FileName.Contains("Evvizo.Framework.EntityDefinitions.dll"))
+                if (!txtAssemblyPath.Text.Contains("Evvizo.Framework.EntityDefinitions.dll"))
                 {
-                    int ultimo = ofdOpenAssembly.FileName.LastIndexOf(@"\") + 1;
-                    int length = ofdOpenAssembly.FileName.LastIndexOf(".Data") - ultimo;
-                    txtScriptName.Text = ofdOpenAssembly.FileName.Substring(ultimo, length);
+                    int ultimo = txtAssemblyPath.Text.LastIndexOfAny(new[] { '\\', '/' }) + 1;
+                    int length = txtAssemblyPath.Text.LastIndexOf(".Data") - ultimo;
+                    txtScriptName.Text = txtAssemblyPath.Text.Substring(ultimo, length);
                 }
                 else
                     txtScriptName.Text = "Evvizo.Essentials";
@@ -318,7 +318,7 @@ namespace Evvizo.Summit.Common {
                     if (HayEntidades)
                     {
                         sPBase = GenerateContext.StrategyStoredORA(assemblyPath);
-                        tableBase = GenerateContext.StrategyTableORA(assemblyPath, chkSequence.Checked, chkSequence.Checked);
+                        tableBase = GenerateContext.StrategyTableORA(assemblyPath, chkTrigger.Checked, chkSequence.Checked);
                     }
 
                     if (HayVistas)
