@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Builds the solution and runs the tests under Mono against a MariaDB database of their own
+# Builds the solution and runs the tests under Mono against MariaDB databases of their own
 # (the form tests under Xvfb when there is no display).
 # Installs what is missing first (Debian packages; NuGet restore comes with the build).
 set -euo pipefail
@@ -14,6 +14,7 @@ if [ ${#missing[@]} -gt 0 ]; then
 fi
 dotnet build Evvizo.sln -nologo -v q
 bash db/setup.sh summit_test fresh
+bash db/setup.sh codegenerator_test fresh
 export MONO_IOMAP=all
 # The runner is copied beside the tests by the build, so Application.StartupPath finds the templates.
 run=(mono tests/bin/Debug/xunit.console.exe tests/bin/Debug/Evvizo.Tests.dll -noshadow)

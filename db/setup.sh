@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Starts MariaDB on 127.0.0.1 when it is not running, creates a database (default: summit) and
-# its user, and loads db/summit.sql into it. Usage: db/setup.sh [database] [fresh]
+# its user, and loads its schema: db/<database>.sql, the "_test" suffix aside (summit_test takes
+# db/summit.sql, codegenerator takes db/codegenerator.sql). Usage: db/setup.sh [database] [fresh]
 # "fresh" drops the database first (the tests use it for a database of their own).
 set -euo pipefail
 db=${1:-summit}
@@ -17,4 +18,4 @@ mysql -e "CREATE DATABASE IF NOT EXISTS \`$db\` CHARACTER SET utf8mb4;
   CREATE USER IF NOT EXISTS 'summit'@'127.0.0.1' IDENTIFIED BY 'summit';
   GRANT ALL ON \`$db\`.* TO 'summit'@'localhost';
   GRANT ALL ON \`$db\`.* TO 'summit'@'127.0.0.1';"
-mysql "$db" < "$here/summit.sql"
+mysql "$db" < "$here/${db%_test}.sql"

@@ -6,7 +6,7 @@ using Evvizo.Summit.Common.Controles.Menu;
 namespace Evvizo.Tests
 {
     /// <summary>
-    /// Drives the Summit forms as a user does: fields are filled, ribbon buttons clicked, and
+    /// Drives the forms as a user does: fields are filled, ribbon or plain buttons clicked, and
     /// each message box that comes up is answered with the given button.
     /// </summary>
     internal static class FormDriver
@@ -20,6 +20,23 @@ namespace Evvizo.Tests
         public static bool Click(Form form, MenuEnums.Paneles panel, MenuEnums.BotonesForm boton, string answer = "OK")
         {
             RibbonMenuExt menu = Field<RibbonMenuExt>(form, "rmeMenu");
+            foreach (RibbonTab tab in menu.Tabs)
+                foreach (RibbonPanel p in tab.Panels)
+                    foreach (RibbonButton b in p.Items)
+                        if ((MenuEnums.Paneles)p.Tag == panel && (MenuEnums.BotonesForm)b.Tag == boton)
+                            return Answering(answer, b.PerformClick);
+            throw new ArgumentException("No button " + boton + " in panel " + panel);
+        }
+
+        /// <summary>Clicks the form's button; true when a message box came up and was answered.</summary>
+        public static bool Press(Form form, string button, string answer = "OK")
+        {
+            return Answering(answer, Field<Button>(form, button).PerformClick);
+        }
+
+        /// <summary>Runs the action, answering each message box it brings up; true when one came up.</summary>
+        private static bool Answering(string answer, Action action)
+        {
             bool answered = false;
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += delegate
@@ -37,15 +54,8 @@ namespace Evvizo.Tests
             timer.Start();
             try
             {
-                foreach (RibbonTab tab in menu.Tabs)
-                    foreach (RibbonPanel p in tab.Panels)
-                        foreach (RibbonButton b in p.Items)
-                            if ((MenuEnums.Paneles)p.Tag == panel && (MenuEnums.BotonesForm)b.Tag == boton)
-                            {
-                                b.PerformClick();
-                                return answered;
-                            }
-                throw new ArgumentException("No button " + boton + " in panel " + panel);
+                action();
+                return answered;
             }
             finally
             {

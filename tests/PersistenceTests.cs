@@ -19,7 +19,7 @@ namespace Evvizo.Tests
     [Collection("database")]
     public class PersistenceTests
     {
-        static PersistenceTests()
+        public PersistenceTests()
         {
             Conn.Create("summit");
         }

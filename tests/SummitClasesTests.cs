@@ -21,7 +21,7 @@ namespace Evvizo.Tests
     [Collection("database")]
     public class SummitClasesTests
     {
-        static SummitClasesTests()
+        public SummitClasesTests()
         {
             Conn.Create("summit");
         }

@@ -21,7 +21,7 @@ namespace Evvizo.Tests
     [Collection("database")]
     public class SummitFormsTests
     {
-        static SummitFormsTests()
+        public SummitFormsTests()
         {
             Conn.Create("summit");
         }

@@ -24,7 +24,7 @@ namespace Evvizo.Tests
     [Collection("database")]
     public class SummitGenerationTests
     {
-        static SummitGenerationTests()
+        public SummitGenerationTests()
         {
             Conn.Create("summit");
         }

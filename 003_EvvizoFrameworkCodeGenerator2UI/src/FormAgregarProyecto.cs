@@ -3,12 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Evvizo.Framework.BusinessLogic;
 using Evvizo.Framework.BusinessLogic.Views.Filters;
-using Evvizo.Framework.CodeGenerator;
-using Evvizo.Framework.CodeGenerator.DataAccess;
-using Evvizo.Framework.CodeGenerator.Handlers;
-using Evvizo.Framework.CodeGenerator.UI;
-using Evvizo.Framework.CodeGenerator.UIElements;
-using Evvizo.Framework.CodeGenerator.UISupport;
 using Evvizo.Framework.EntityDefinitions.Handlers;
 using Evvizo.Framework.EntityDefinitions.Views;
 
@@ -59,11 +53,10 @@ namespace Evvizo.Framework.CodeGenerator2.UI
                 else
                 {
                     // In edit mode the project is updated in place and the duplicate-name check is
-                    // skipped.
+                    // skipped; its creation date is kept.
                     if (Proyecto != null)
                     {
                         Proyecto.Nombre = txtProyecto.Text;
-                        Proyecto.FechaCreacion = DateTime.Now;
                         Proyecto.Path = txtPath.Text;
 
                         // Owner must be a FormCliente. Its project list is reloaded after

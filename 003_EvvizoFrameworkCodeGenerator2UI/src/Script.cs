@@ -38,14 +38,14 @@ namespace Evvizo.Framework.CodeGenerator2.UI
 
                 }
 
-                // The script name comes from the file last chosen in the dialog, not from
-                // txtAssemblyPath. For "C:\bin\Ventas.Data.dll", i is the index just after the
-                // last backslash and j is the length up to ".Data", giving "Ventas".
-                if (!ofdOpenAssembly.FileName.Contains("Evvizo.Framework.EntityDefinitions.dll"))
+                // The script name comes from the loaded path. For "C:\bin\Ventas.Data.dll", i is
+                // the index just after the last directory separator and j is the length up to
+                // ".Data", giving "Ventas".
+                if (!this.txtAssemblyPath.Text.Contains("Evvizo.Framework.EntityDefinitions.dll"))
                 {
-                    Int32 i = this.ofdOpenAssembly.FileName.LastIndexOf("\\") + 1,
-                          j = this.ofdOpenAssembly.FileName.LastIndexOf(".Data") - i;
-                    this.txtScriptName.Text = this.ofdOpenAssembly.FileName.Substring(i, j);
+                    Int32 i = this.txtAssemblyPath.Text.LastIndexOfAny(new[] { '\\', '/' }) + 1,
+                          j = this.txtAssemblyPath.Text.LastIndexOf(".Data") - i;
+                    this.txtScriptName.Text = this.txtAssemblyPath.Text.Substring(i, j);
                 }
                 else
                     this.txtScriptName.Text = "Evvizo.Framework";
@@ -94,11 +94,11 @@ namespace Evvizo.Framework.CodeGenerator2.UI
                 BuildSPBase spBuild = null;
 
                 // These strings must match the cmbDB items exactly. Only the Oracle branch reads
-                // chkSequence.
+                // chkTrigger and chkSequence.
                 if (cmbDB.SelectedItem.ToString() == "ORACLE")
                 {
                     spBuild = Evvizo.Framework.SQLGenerator.GenerateContext.StrategyStoredORA(assemblyData_path);
-                    table = Evvizo.Framework.SQLGenerator.GenerateContext.StrategyTableORA(assemblyData_path, chkSequence.Checked, chkSequence.Checked);
+                    table = Evvizo.Framework.SQLGenerator.GenerateContext.StrategyTableORA(assemblyData_path, chkTrigger.Checked, chkSequence.Checked);
                 }
                 else if (cmbDB.SelectedItem.ToString() == "TSQL")
                 {
