@@ -35,7 +35,7 @@ namespace Evvizo.Tests
         }
 
         /// <summary>Runs the action, answering each message box it brings up; true when one came up.</summary>
-        private static bool Answering(string answer, Action action)
+        public static bool Answering(string answer, Action action)
         {
             bool answered = false;
             Timer timer = new Timer { Interval = 100 };

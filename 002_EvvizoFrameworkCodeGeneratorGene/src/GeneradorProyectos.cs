@@ -186,7 +186,7 @@ namespace Evvizo.Framework.CodeGenerator.Generador
             // ..\Referencias will not resolve.
             if (Directory.Exists(pathReferencias))
             {
-               char[] pathDelimitators = @"\".ToCharArray();
+               char[] pathDelimitators = @"\/".ToCharArray();
 
                Directory.CreateDirectory(pathSolucion + @"\Referencias");
 
@@ -194,7 +194,7 @@ namespace Evvizo.Framework.CodeGenerator.Generador
                string nombre = "";
                foreach (string refer in files)
                {
-                  // Keeps only the text after the last backslash, i.e. the file name.
+                  // Keeps only the text after the last directory separator, i.e. the file name.
                   nombre = refer.Split(pathDelimitators)[refer.Split(pathDelimitators).Length - 1];
                   // File.Copy does not overwrite, so an existing DLL throws and the empty catch
                   // below ends the copy of the remaining files.

@@ -62,10 +62,10 @@ namespace Evvizo.Framework.CodeGenerator2.UI
                 {
                     ViewRangeFilter filtroFechas = new ViewRangeFilter();
                     filtroFechas.PropertyName = "FechaEdicion";
-                    filtroFechas.RangeStart = txtFechaEdicion.Text; 
                     // Each date filter covers one whole day: text "05/03/2012" gives a range from
                     // that date up to the same time one day later. DateTime.Parse uses the current
                     // culture and throws on text it cannot read.
+                    filtroFechas.RangeStart = DateTime.Parse(txtFechaEdicion.Text);
                     filtroFechas.RangeFinish = DateTime.Parse(txtFechaEdicion.Text).AddDays(1);
                     _filtros.Add(filtroFechas);
                 }
@@ -73,7 +73,7 @@ namespace Evvizo.Framework.CodeGenerator2.UI
                 {
                     ViewRangeFilter filtroFechas = new ViewRangeFilter();
                     filtroFechas.PropertyName = "FechaGeneracion";
-                    filtroFechas.RangeStart = txtFechaGeneracion.Text;
+                    filtroFechas.RangeStart = DateTime.Parse(txtFechaGeneracion.Text);
                     filtroFechas.RangeFinish = DateTime.Parse(txtFechaGeneracion.Text).AddDays(1);
                     _filtros.Add(filtroFechas);
                 }

@@ -28,6 +28,7 @@ namespace Evvizo.Framework.CodeGenerator2.UI
             this.btnNuevoProyecto = new System.Windows.Forms.Button();
             this.btnEditarProyecto = new System.Windows.Forms.Button();
             this.btnEliminarProyecto = new System.Windows.Forms.Button();
+            this.btnClases = new System.Windows.Forms.Button();
             this.ColIdProyecto = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ColProyecto = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ColPath = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -139,6 +140,7 @@ namespace Evvizo.Framework.CodeGenerator2.UI
             this.dgvProyectos.ReadOnly = true;
             this.dgvProyectos.MultiSelect = false;
             this.dgvProyectos.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dgvProyectos.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvProyectos_CellDoubleClick);
             this.dgvProyectos.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.ColIdProyecto,
             this.ColProyecto,
@@ -172,6 +174,15 @@ namespace Evvizo.Framework.CodeGenerator2.UI
             this.btnEliminarProyecto.Text = "Eliminar";
             this.btnEliminarProyecto.Click += new System.EventHandler(this.btnEliminarProyecto_Click);
             // 
+            // btnClases
+            // 
+            this.btnClases.Location = new System.Drawing.Point(655, 385);
+            this.btnClases.Name = "btnClases";
+            this.btnClases.Size = new System.Drawing.Size(110, 23);
+            this.btnClases.TabIndex = 15;
+            this.btnClases.Text = "Clases";
+            this.btnClases.Click += new System.EventHandler(this.btnClases_Click);
+            // 
             // ColIdProyecto
             // 
             this.ColIdProyecto.HeaderText = "Id";
@@ -201,6 +212,7 @@ namespace Evvizo.Framework.CodeGenerator2.UI
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(777, 420);
+            this.Controls.Add(this.btnClases);
             this.Controls.Add(this.btnEliminarProyecto);
             this.Controls.Add(this.btnEditarProyecto);
             this.Controls.Add(this.btnNuevoProyecto);
@@ -239,6 +251,7 @@ namespace Evvizo.Framework.CodeGenerator2.UI
         private System.Windows.Forms.Button btnNuevoProyecto;
         private System.Windows.Forms.Button btnEditarProyecto;
         private System.Windows.Forms.Button btnEliminarProyecto;
+        private System.Windows.Forms.Button btnClases;
         private System.Windows.Forms.DataGridViewTextBoxColumn ColIdProyecto;
         private System.Windows.Forms.DataGridViewTextBoxColumn ColProyecto;
         private System.Windows.Forms.DataGridViewTextBoxColumn ColPath;

@@ -11,7 +11,7 @@ namespace Evvizo.Framework.CodeGenerator2.UI
 {
     /// <summary>
     /// Clientes y sus proyectos: búsqueda por nombre y fecha, alta, edición y baja de proyectos,
-    /// alta y baja de clientes.
+    /// alta y baja de clientes, y las clases de un proyecto.
     /// </summary>
     public partial class FormCliente : Form
     {
@@ -82,6 +82,21 @@ namespace Evvizo.Framework.CodeGenerator2.UI
             if (dtpFecha.Checked)
                 filtros.Add(new ViewRangeFilter { PropertyName = "FechaCreacion", RangeStart = dtpFecha.Value.Date, RangeFinish = dtpFecha.Value.Date.AddDays(1) });
             MostrarProyectos(filtros);
+        }
+
+        /// <summary>
+        /// Abre las clases del proyecto seleccionado.
+        /// </summary>
+        private void AbrirClases()
+        {
+            if (dgvProyectos.SelectedRows.Count == 0)
+                return;
+            ProyectoView proyecto = ProyectoHandler.FindById(IdProyectoSeleccionado);
+            new FormClases
+            {
+                MdiParent = ParentForm, Cliente = ClienteSeleccionado.Nombre, Proyecto = proyecto, IdProyecto = proyecto.Id,
+                Text = "Cliente: " + ClienteSeleccionado.Nombre + " - Proyecto: " + proyecto.Nombre
+            }.Show();
         }
 
         private void NuevoProyecto()
@@ -197,6 +212,17 @@ namespace Evvizo.Framework.CodeGenerator2.UI
         private void btnEliminarProyecto_Click(object sender, EventArgs e)
         {
             EliminarProyecto();
+        }
+
+        private void btnClases_Click(object sender, EventArgs e)
+        {
+            AbrirClases();
+        }
+
+        private void dgvProyectos_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0)
+                AbrirClases();
         }
 
         private void btnAgregarCliente_Click(object sender, EventArgs e)

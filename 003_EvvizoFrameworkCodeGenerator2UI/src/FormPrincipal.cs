@@ -1,6 +1,7 @@
+extern alias env;
 using System;
 using System.Windows.Forms;
-using Evvizo.Framework.Environment;
+using env::Evvizo.Framework.Environment;
 
 namespace Evvizo.Framework.CodeGenerator2.UI
 {
