@@ -8,6 +8,7 @@ missing=()
 command -v mono >/dev/null || missing+=(mono-complete)
 command -v xvfb-run >/dev/null || missing+=(xvfb xauth)
 command -v mysqld >/dev/null || missing+=(mariadb-server)
+/usr/bin/python3 -c "import aiosmtpd" 2>/dev/null || missing+=(python3-aiosmtpd)
 if [ ${#missing[@]} -gt 0 ]; then
   apt-get update -qq
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${missing[@]}" >/dev/null
@@ -15,6 +16,7 @@ fi
 dotnet build Evvizo.sln -nologo -v q
 bash db/setup.sh summit_test fresh
 bash db/setup.sh codegenerator_test fresh
+bash db/setup.sh ewedding_test fresh
 export MONO_IOMAP=all
 # The runner is copied beside the tests by the build, so Application.StartupPath finds the templates.
 run=(mono tests/bin/Debug/xunit.console.exe tests/bin/Debug/Evvizo.Tests.dll -noshadow)

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 
+using Evvizo.Framework.BusinessLogic;
 using Evvizo.Framework.BusinessLogic.Handlers;
 using Evvizo.Framework.BusinessLogic.Views.Filters;
 using Evvizo.Framework.BusinessLogic.Views.Order;

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Net.Mail;
 using System.Net;
 using System.Net.Security;
@@ -6,7 +7,7 @@ using System.Net.Security;
 namespace DALRITRO.eWedding.BusinessLogic.Mail
 {
     /// <summary>
-    /// Sends plain-text mail through a fixed SMTP account.
+    /// Sends plain-text mail through a fixed SMTP account, on the server the settings name.
     /// </summary>
     public static class EMail
     {
@@ -27,9 +28,10 @@ namespace DALRITRO.eWedding.BusinessLogic.Mail
             mail.Body = cuerpo;
             mail.IsBodyHtml = false;
             mail.Priority = MailPriority.Normal;
-            SmtpClient smtp = new SmtpClient("smtp.gmail.com", 587);
-            // Port 587 needs the connection upgraded with STARTTLS, which EnableSsl turns on.
-            smtp.EnableSsl = true;
+            // The server comes from the calling program's settings SmtpHost, SmtpPort and
+            // SmtpSsl (true where the connection is upgraded with STARTTLS, as port 587 needs).
+            SmtpClient smtp = new SmtpClient(ConfigurationManager.AppSettings["SmtpHost"], int.Parse(ConfigurationManager.AppSettings["SmtpPort"]));
+            smtp.EnableSsl = bool.Parse(ConfigurationManager.AppSettings["SmtpSsl"]);
             smtp.DeliveryMethod = SmtpDeliveryMethod.Network;
             smtp.Credentials = new NetworkCredential("remitente@example.com", "*******");
             try

@@ -23,8 +23,8 @@ public class BodaView : AbstractView {
 	}	
 	
 	/// <summary>
-	/// BodaView(true) creates two UsuarioView(true), each of which creates a BodaView(true) again,
-	/// so building with related views does not end.
+	/// BodaView(true) creates two UsuarioView(true), each of which creates its own wedding view
+	/// without related views.
 	/// </summary>
 	private void CrearVista(bool createRelatedViews) {
         _boda = new BodaEntity();

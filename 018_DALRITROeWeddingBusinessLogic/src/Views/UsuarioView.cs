@@ -19,16 +19,16 @@ public class UsuarioView : AbstractView {
 	}	
 	
 	/// <summary>
-	/// With createRelatedViews, each related view is built with its own related views too;
-	/// BodaView(true) creates two UsuarioView(true), which create BodaView(true) again, so this
-	/// recursion does not end.
+	/// With createRelatedViews, each related view is built with its own related views too, but
+	/// the wedding: BodaView(true) creates two UsuarioView(true), so the user's wedding is built
+	/// without its own related views, or the two would build each other without end.
 	/// </summary>
 	private void CrearVista(bool createRelatedViews) {
         _usuario = new UsuarioEntity();
         if (createRelatedViews) {
             Provincia = new ProvinciaView(true);
             Localidad = new LocalidadView(true);
-            Boda = new BodaView(true);
+            Boda = new BodaView(false);
         }
     }
 	
