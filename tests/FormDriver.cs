@@ -34,7 +34,10 @@ namespace Evvizo.Tests
             return Answering(answer, Field<Button>(form, button).PerformClick);
         }
 
-        /// <summary>Runs the action, answering each message box it brings up; true when one came up.</summary>
+        /// <summary>
+        /// Runs the action, answering each message box it brings up with the first of the
+        /// answers ("Cancel|OK") the box offers; true when one came up.
+        /// </summary>
         public static bool Answering(string answer, Action action)
         {
             bool answered = false;
@@ -43,13 +46,14 @@ namespace Evvizo.Tests
             {
                 foreach (Form box in new System.Collections.ArrayList(Application.OpenForms))
                     if (box.GetType().Name == "MessageBoxForm")
-                        foreach (Control control in box.Controls)
-                            if (control is Button && control.Text == answer)
-                            {
-                                answered = true;
-                                ((Button)control).PerformClick();
-                                return;
-                            }
+                        foreach (string choice in answer.Split('|'))
+                            foreach (Control control in box.Controls)
+                                if (control is Button && control.Text == choice)
+                                {
+                                    answered = true;
+                                    ((Button)control).PerformClick();
+                                    return;
+                                }
             };
             timer.Start();
             try

@@ -86,7 +86,18 @@ namespace Evvizo.Summit.Installer.BusinessLogic.BusinessObjects.Operations
         {
             // True limits the search to local instances. The search relies on network discovery,
             // so the result may be incomplete.
-            return SmoApplication.EnumAvailableSqlServers(local); 
+            try
+            {
+                return SmoApplication.EnumAvailableSqlServers(local);
+            }
+            catch (FailedOperationException)
+            {
+                // Where the runtime cannot browse for instances (Mono has no
+                // SqlDataSourceEnumerator), none is listed and the user types one.
+                DataTable ninguna = new DataTable();
+                ninguna.Columns.Add("Name");
+                return ninguna;
+            }
         }
 
         public void RestoreDatabaseWithDifferentNameAndLocation(string dataBaseName,

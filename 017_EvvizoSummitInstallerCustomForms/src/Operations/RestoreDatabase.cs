@@ -359,6 +359,11 @@ namespace Evvizo.Summit.Installer.CustomForms.Operations
                     _errorProviderEx.SetError(txtUser, "El valor es requerido.");
                     txtUser.BackColor = Color.LemonChiffon;
                 }
+                else
+                {
+                    _errorProviderEx.SetError(txtUser, "");
+                    txtUser.BackColor = SystemColors.Window;
+                }
             }
 
             if (ValidationControl.DisplayName == "Contraseña" && txtPassword.Enabled)
@@ -367,6 +372,11 @@ namespace Evvizo.Summit.Installer.CustomForms.Operations
                 {
                     _errorProviderEx.SetError(txtPassword, "El valor es requerido.");
                     txtPassword.BackColor = Color.LemonChiffon;
+                }
+                else
+                {
+                    _errorProviderEx.SetError(txtPassword, "");
+                    txtPassword.BackColor = SystemColors.Window;
                 }
             }
         }
