@@ -13,6 +13,7 @@ namespace Evvizo.Tests
     /// <summary>
     /// The installer: ConfigManager on a copy of Summit's config, and the dialogs' validation.
     /// </summary>
+    [Collection("database")]
     public class InstallerTests
     {
         public class NextStart : MarshalByRefObject
