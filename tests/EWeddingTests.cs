@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.Net.Sockets;
-using System.Threading;
 using DALRITRO.eWedding.BusinessLogic.Handlers;
 using DALRITRO.eWedding.BusinessLogic.Mail;
 using DALRITRO.eWedding.BusinessLogic.Views;
@@ -104,23 +101,7 @@ namespace Evvizo.Tests
         [Fact]
         public void TheMailReachesTheSmtpServerOfTheSettings()
         {
-            // Debian's python3-aiosmtpd, on the port of the tests' settings, prints what it receives.
-            Process servidor = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-u -m aiosmtpd -n -l 127.0.0.1:8026")
-                { UseShellExecute = false, RedirectStandardOutput = true });
-            try
-            {
-                for (int i = 0; i < 50; i++)
-                    try { new TcpClient("127.0.0.1", 8026).Close(); break; }
-                    catch (SocketException) { Thread.Sleep(100); }
-
-                EMail.MandarMail("marta@invitados.example", "Boda de Ana y Luis", "Te esperamos.");
-            }
-            finally
-            {
-                Thread.Sleep(500);
-                servidor.Kill();
-            }
-            string recibido = servidor.StandardOutput.ReadToEnd();
+            string recibido = LocalSmtp.Receive(() => EMail.MandarMail("marta@invitados.example", "Boda de Ana y Luis", "Te esperamos."));
             Assert.Contains("Subject: Boda de Ana y Luis", recibido);
             Assert.Contains("To: marta@invitados.example", recibido);
         }

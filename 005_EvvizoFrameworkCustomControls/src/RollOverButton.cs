@@ -28,7 +28,7 @@ namespace Evvizo.Framework.CustomControls
 			var arrIndicesImagenes = new Array(0, 2);
 			var objTemp, objImageActual;
 			//Recorro los indices de las imagenes, y les cambio la imagen
-			for(var contador = 0; contador < arrIndicesImagenes.Lenth; contador++)
+			for(var contador = 0; contador < arrIndicesImagenes.length; contador++)
 			{
 				objImageActual = obj.childNodes[arrIndicesImagenes[contador]];
 				objTemp = objImageActual.src;
@@ -244,7 +244,7 @@ namespace Evvizo.Framework.CustomControls
 			bolRegistrado = this.Page.ClientScript.IsStartupScriptRegistered("AttachEventosRollOverButton");
 			bolRegistr = !(!posteoPagina || (posteoPagina && !bolPostBack)) ? true : bolRegistrado;
 			if(!bolRegistr) {
-				this.Page.ClientScript.RegisterClientScriptBlock(this.GetType(),  "AttachEventosRollOverButton", STR_JS_TEXT);
+				this.Page.ClientScript.RegisterClientScriptBlock(this.GetType(),  "AttachEventosRollOverButton", STR_REG_METODOS);
 			}
 		}
 
