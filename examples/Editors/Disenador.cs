@@ -1,3 +1,4 @@
+// The forms designer's part (a stand-in for the designer host, which is not on these machines).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
