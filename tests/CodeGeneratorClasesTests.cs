@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Evvizo.Framework.BusinessLogic;
 using Evvizo.Framework.BusinessLogic.Views.Filters;
@@ -77,7 +76,7 @@ namespace Evvizo.Tests
         {
             DataGridView grid = Field<DataGridView>(form, "dgClases");
             DataGridViewCellMouseEventArgs click = new DataGridViewCellMouseEventArgs(grid.Columns[column].Index, row, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
-            return Answering(answer, () => typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { click }));
+            return Answering(answer, () => Raise(grid, "OnCellMouseClick", click));
         }
 
         private static void SetCell(FormEdicionClase editor, int row, string column, object value)
@@ -93,7 +92,7 @@ namespace Evvizo.Tests
             FormClases clases = OpenClases(proyecto);
             try
             {
-                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<PictureBox>(clases, "imgAgregar"), new object[] { EventArgs.Empty });
+                Raise(Field<PictureBox>(clases, "imgAgregar"), "OnClick", EventArgs.Empty);
                 FormEdicionClase editor = Open<FormEdicionClase>();
                 Field<TextBox>(editor, "txtNombre").Text = "Pedido";
                 string[] nombres = { "Id", "Cliente", "Estado", "Total" };
@@ -105,14 +104,13 @@ namespace Evvizo.Tests
                 SetCell(editor, 0, "ColEsIdentity", true);
 
                 DataGridView grid = Field<DataGridView>(editor, "dgAtributos");
-                MethodInfo contentClick = typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance);
                 WhenShown<FormExtraInfo>(extra =>
                 {
                     Field<RadioButton>(extra, "rbFK").Checked = true;
                     Field<TextBox>(extra, "txtTipoEntFK").Text = "Cliente";
                     Click(extra, Paneles.PanelOtros, Botones.btnOK);
                 });
-                contentClick.Invoke(grid, new object[] { new DataGridViewCellEventArgs(Field<DataGridViewColumn>(editor, "ColExtra").Index, 1) });
+                Raise(grid, "OnCellContentClick", new DataGridViewCellEventArgs(Field<DataGridViewColumn>(editor, "ColExtra").Index, 1));
                 string estado = "Estado" + Guid.NewGuid().ToString("N").Substring(0, 6);
                 WhenShown<FormExtraInfo>(extra =>
                 {
@@ -122,7 +120,7 @@ namespace Evvizo.Tests
                     Field<DataGridView>(extra, "grillaEnum").Rows.Add(null, "Baja", 2);
                     Click(extra, Paneles.PanelOtros, Botones.btnOK);
                 });
-                contentClick.Invoke(grid, new object[] { new DataGridViewCellEventArgs(Field<DataGridViewColumn>(editor, "ColExtra").Index, 2) });
+                Raise(grid, "OnCellContentClick", new DataGridViewCellEventArgs(Field<DataGridViewColumn>(editor, "ColExtra").Index, 2));
                 Press(editor, "btnGuardar");
 
                 Assert.Equal(new List<string> { "Cliente", "Pedido" }, Grid(clases));
@@ -183,7 +181,7 @@ namespace Evvizo.Tests
                         Field<MonthCalendar>(calendario, "mcFecha").SetDate(dia);
                         Press(calendario, "btnAceptar");
                     });
-                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<PictureBox>(clases, "imgCalendario" + campo), new object[] { EventArgs.Empty });
+                    Raise(Field<PictureBox>(clases, "imgCalendario" + campo), "OnClick", EventArgs.Empty);
                     Press(clases, "btnBuscar");
                     Assert.Equal(new List<string> { "Direccion" }, Grid(clases));
                     Press(clases, "btnLimpiar");

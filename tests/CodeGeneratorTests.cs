@@ -24,14 +24,9 @@ namespace Evvizo.Tests
             Conn.Create("codegenerator");
         }
 
-        private static string Unique(string name)
-        {
-            return name + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
         internal static ClienteView NewCliente()
         {
-            ClienteView cliente = new ClienteView { Nombre = Unique("c"), FechaCreacion = DateTime.Now };
+            ClienteView cliente = new ClienteView { Nombre = PersistenceTests.Unique("c"), FechaCreacion = DateTime.Now };
             AbstractHandler.Persist(cliente);
             return cliente;
         }
@@ -119,7 +114,7 @@ namespace Evvizo.Tests
         [Fact]
         public void AddsAClientRefusingAnEmptyOrRepeatedNameAndDeletesItWithItsProjects()
         {
-            string nombre = Unique("Cliente");
+            string nombre = PersistenceTests.Unique("Cliente");
             using (FormCliente form = OpenClientes(NewCliente()))
             {
                 Assert.True(Press(form, "btnAgregarCliente"));

@@ -21,11 +21,6 @@ namespace Evvizo.Tests
             Conn.Create("ewedding");
         }
 
-        private static string Unique(string name)
-        {
-            return name + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
         private static BodaView NewBoda(params string[] invitados)
         {
             UsuarioView novia = new UsuarioView { Nombre = "Ana" }, novio = new UsuarioView { Nombre = "Luis" };
@@ -48,7 +43,7 @@ namespace Evvizo.Tests
         [Fact]
         public void APlainHandlerFindsByIdByFilterAndAll()
         {
-            ProvinciaView provincia = new ProvinciaView { Nombre = Unique("Provincia") };
+            ProvinciaView provincia = new ProvinciaView { Nombre = PersistenceTests.Unique("Provincia") };
             AbstractHandler.Persist(provincia);
             LocalidadView localidad = new LocalidadView { Nombre = "Unquillo", Provincia = provincia };
             AbstractHandler.Persist(localidad);

@@ -84,6 +84,13 @@ namespace Evvizo.Tests
             timer.Start();
         }
 
+        /// <summary>Calls the control's protected On... method, as a user's click on it does.</summary>
+        public static void Raise(Control control, string method, EventArgs args)
+        {
+            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { args.GetType() }, null)
+                .Invoke(control, new object[] { args });
+        }
+
         /// <summary>The first open form of type T.</summary>
         public static T Open<T>() where T : Form
         {

@@ -24,7 +24,7 @@ namespace Evvizo.Tests
             Conn.Create("summit");
         }
 
-        private static string Unique(string name)
+        internal static string Unique(string name)
         {
             return name + Guid.NewGuid().ToString("N").Substring(0, 8);
         }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Windows.Forms;
 using Evvizo.Framework.BusinessLogic;
 using Evvizo.Framework.BusinessLogic.Views.Filters;
@@ -26,14 +25,9 @@ namespace Evvizo.Tests
             Conn.Create("summit");
         }
 
-        private static string Unique(string name)
-        {
-            return name + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
         private static ProyectoView NewProyecto()
         {
-            return PersistenceTests.NewProyecto(PersistenceTests.NewCliente(Unique("c")), "Ventas", DateTime.Now);
+            return PersistenceTests.NewProyecto(PersistenceTests.NewCliente(PersistenceTests.Unique("c")), "Ventas", DateTime.Now);
         }
 
         internal static ClaseView NewClase(ProyectoView proyecto, string nombre, params string[] atributos)
@@ -94,8 +88,7 @@ namespace Evvizo.Tests
         private static void OpenRelacion(FormEdicionClaseEx editor, int row)
         {
             DataGridView grid = Field<DataGridView>(editor, "dgAtributos");
-            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(Field<DataGridViewColumn>(editor, "ColExtra").Index, row) });
+            Raise(grid, "OnCellContentClick", new DataGridViewCellEventArgs(Field<DataGridViewColumn>(editor, "ColExtra").Index, row));
         }
 
         [Fact]
@@ -103,7 +96,7 @@ namespace Evvizo.Tests
         {
             ProyectoView proyecto = NewProyecto();
             NewClase(proyecto, "Cliente", "Id");
-            string estado = Unique("Estado");
+            string estado = PersistenceTests.Unique("Estado");
             FormClases clases = OpenClases(proyecto);
             try
             {

@@ -26,11 +26,6 @@ namespace Evvizo.Tests
             Conn.Create("summit");
         }
 
-        private static string Unique(string name)
-        {
-            return name + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
         private static FormCliente OpenClientes(ClienteView cliente)
         {
             FormCliente form = new FormCliente();
@@ -55,7 +50,7 @@ namespace Evvizo.Tests
         [Fact]
         public void ListsTheClientsAndTheSelectedClientsProjectsByName()
         {
-            ClienteView cliente = PersistenceTests.NewCliente(Unique("c"));
+            ClienteView cliente = PersistenceTests.NewCliente(PersistenceTests.Unique("c"));
             PersistenceTests.NewProyecto(cliente, "Zeta", DateTime.Now);
             PersistenceTests.NewProyecto(cliente, "Alfa", DateTime.Now);
 
@@ -69,7 +64,7 @@ namespace Evvizo.Tests
         [Fact]
         public void SearchesProjectsByNameAndByCreationDay()
         {
-            ClienteView cliente = PersistenceTests.NewCliente(Unique("c"));
+            ClienteView cliente = PersistenceTests.NewCliente(PersistenceTests.Unique("c"));
             PersistenceTests.NewProyecto(cliente, "Ventas", new DateTime(2020, 5, 4, 9, 0, 0));
             PersistenceTests.NewProyecto(cliente, "Compras", new DateTime(2020, 5, 5, 9, 0, 0));
 
@@ -91,8 +86,8 @@ namespace Evvizo.Tests
         [Fact]
         public void AddsAClientAndRefusesTheSameNameAgain()
         {
-            string nombre = Unique("Cliente");
-            ClienteView otro = PersistenceTests.NewCliente(Unique("c"));
+            string nombre = PersistenceTests.Unique("Cliente");
+            ClienteView otro = PersistenceTests.NewCliente(PersistenceTests.Unique("c"));
             using (FormCliente clientes = OpenClientes(otro))
             {
                 for (int i = 0; i < 2; i++)
@@ -111,7 +106,7 @@ namespace Evvizo.Tests
         [Fact]
         public void AddsEditsAndDeletesAProject()
         {
-            ClienteView cliente = PersistenceTests.NewCliente(Unique("c"));
+            ClienteView cliente = PersistenceTests.NewCliente(PersistenceTests.Unique("c"));
             using (FormCliente clientes = OpenClientes(cliente))
             {
                 using (FormAgregarProyecto alta = new FormAgregarProyecto { IdCliente = cliente.Id, Owner = clientes })
@@ -143,7 +138,7 @@ namespace Evvizo.Tests
         [Fact]
         public void DeletesAClientWithItsProjectsClassesAndAttributes()
         {
-            ClienteView cliente = PersistenceTests.NewCliente(Unique("c"));
+            ClienteView cliente = PersistenceTests.NewCliente(PersistenceTests.Unique("c"));
             ProyectoView proyecto = PersistenceTests.NewProyecto(cliente, "p", DateTime.Now);
             ClaseView clase = new ClaseView { Nombre = "Pedido", Proyecto = proyecto };
             clase.Atributos.Add(new AtributoView { Nombre = "Id", TipoBD = "System.Data.DbType.Int64", Alcance = "public", Clase = clase });
@@ -160,7 +155,7 @@ namespace Evvizo.Tests
         [Fact]
         public void SavesTheQuickAccessProjectAndReadsItBack()
         {
-            ClienteView cliente = PersistenceTests.NewCliente(Unique("c"));
+            ClienteView cliente = PersistenceTests.NewCliente(PersistenceTests.Unique("c"));
             ProyectoView proyecto = PersistenceTests.NewProyecto(cliente, "Rapido", DateTime.Now);
             bool antes = Config.Preferencias;
             try
