@@ -71,12 +71,18 @@ namespace Evvizo.Tests
             return names;
         }
 
-        /// <summary>Clicks a cell of the classes grid, as the user does on its image columns.</summary>
+        /// <summary>
+        /// Clicks a cell of the classes grid where it stands, through the grid's own mouse handling
+        /// as the user does on its image columns, and lets the work the click queued run.
+        /// </summary>
         private static bool ClickCell(FormClases form, string column, int row, string answer = "OK")
         {
             DataGridView grid = Field<DataGridView>(form, "dgClases");
-            DataGridViewCellMouseEventArgs click = new DataGridViewCellMouseEventArgs(grid.Columns[column].Index, row, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
-            return Answering(answer, () => Raise(grid, "OnCellMouseClick", click));
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            bool answered = Answering(answer, () => Raise(grid, "OnMouseClick", click));
+            Application.DoEvents();
+            return answered;
         }
 
         private static void SetCell(FormEdicionClase editor, int row, string column, object value)

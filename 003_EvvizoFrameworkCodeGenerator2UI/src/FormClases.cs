@@ -220,7 +220,8 @@ namespace Evvizo.Framework.CodeGenerator2.UI
                                 AbstractHandler.Delete(atributo);
                             }
                             AbstractHandler.Delete(clase);
-                            LoadGrilla();
+                            // Reloaded once the click is handled: the grid reads the clicked cell after this event.
+                            BeginInvoke(new MethodInvoker(LoadGrilla));
                         }
                     }
                     if (e.ColumnIndex == ColEdit.Index)
