@@ -65,10 +65,7 @@ namespace Evvizo.Tests
 
         private static List<string> Grid(FormClases form)
         {
-            List<string> names = new List<string>();
-            foreach (DataGridViewRow row in Field<DataGridView>(form, "dgClases").Rows)
-                names.Add((string)row.Cells["ColClase"].Value);
-            return names;
+            return Column(form, "dgClases", Field<DataGridViewColumn>(form, "ColClase").Index);
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 using Evvizo.Summit.Common.Controles.Menu;
@@ -89,6 +90,15 @@ namespace Evvizo.Tests
         {
             control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { args.GetType() }, null)
                 .Invoke(control, new object[] { args });
+        }
+
+        /// <summary>The texts of one column of the form's grid, row by row.</summary>
+        public static List<string> Column(Form form, string grid, int column)
+        {
+            List<string> texts = new List<string>();
+            foreach (DataGridViewRow row in Field<DataGridView>(form, grid).Rows)
+                texts.Add((string)row.Cells[column].Value);
+            return texts;
         }
 
         /// <summary>The first open form of type T.</summary>

@@ -66,10 +66,7 @@ namespace Evvizo.Tests
 
         private static List<string> Grid(FormClases form)
         {
-            List<string> names = new List<string>();
-            foreach (DataGridViewRow row in Field<DataGridView>(form, "dgClases").Rows)
-                names.Add((string)row.Cells[1].Value);
-            return names;
+            return Column(form, "dgClases", 1);
         }
 
         private static void Select(DataGridView grid, int row)

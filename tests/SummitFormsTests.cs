@@ -36,10 +36,7 @@ namespace Evvizo.Tests
 
         private static List<string> Grid(FormCliente form)
         {
-            List<string> names = new List<string>();
-            foreach (DataGridViewRow row in Field<DataGridView>(form, "dgvProyectos").Rows)
-                names.Add((string)row.Cells[1].Value);
-            return names;
+            return Column(form, "dgvProyectos", 1);
         }
 
         private static List<ClienteView> ClientesLlamados(string nombre)
