@@ -18,6 +18,8 @@ namespace Evvizo.Essentials.Persistence
 
         private static CacheManager _cachedDataManager;
 
+        private static readonly Dictionary<Type, List<String>> _cachedKeys = new Dictionary<Type, List<String>>();
+
 
         /// <summary>
         /// Created lazily on first use and then shared by every caller.
@@ -34,13 +36,38 @@ namespace Evvizo.Essentials.Persistence
         }
 
         /// <summary>
-        /// Removes only the entry keyed by the bare type name; ordered lists are stored under
-        /// longer keys and stay cached.
+        /// Removes the entry keyed by the bare type name and every list of the type stored
+        /// under a longer key, ordered or not.
         /// </summary>
         public static void ResetKey(Type aType)
         {
             String key = aType.FullName;
             CachedDataManager.Remove(key);
+            lock (_cachedKeys)
+            {
+                List<String> keys;
+                if (_cachedKeys.TryGetValue(aType, out keys))
+                {
+                    foreach (String cachedKey in keys)
+                        CachedDataManager.Remove(cachedKey);
+                    keys.Clear();
+                }
+            }
+        }
+
+        private static void RegisterKey(Type aType, String key)
+        {
+            lock (_cachedKeys)
+            {
+                List<String> keys;
+                if (!_cachedKeys.TryGetValue(aType, out keys))
+                {
+                    keys = new List<String>();
+                    _cachedKeys[aType] = keys;
+                }
+                if (!keys.Contains(key))
+                    keys.Add(key);
+            }
         }
 
 
@@ -105,7 +132,10 @@ namespace Evvizo.Essentials.Persistence
                     dataList = Populate(dataTable, orderList, aType);
 
                     if (cacheable)
+                    {
                         CachedDataManager.Add(key, dataList);
+                        RegisterKey(aType, key);
+                    }
 
                 }catch (Exception e){
                     if (!InternalTransaction)aTransaction.RollbackTransaction();
