@@ -269,12 +269,20 @@ namespace Evvizo.Essentials.Persistence
                     object objValue = this;
                     string table = EntityManager.GetTable(type);
                     DbCommand dbCommand = Conn.CurrentDB.GetStoredProcCommand(NamePackage(table) + "f_" + table + "_New");
-                    identity = InsertProperties(table, "", identity, type, objValue, dbCommand, currentTransaction);
-                    EntityManager.LogSQL(dbCommand);
-                    // The cached data for this type is reset before the write, so later reads do
-                    // not return stale rows.
-                    DataLoader.ResetKey(type);
-                    Conn.CurrentDB.ExecuteNonQuery(dbCommand, currentTransaction.CurrentTransaction);
+                    try
+                    {
+                        identity = InsertProperties(table, "", identity, type, objValue, dbCommand, currentTransaction);
+                        EntityManager.LogSQL(dbCommand);
+                        // The cached data for this type is reset before the write, so later reads do
+                        // not return stale rows.
+                        DataLoader.ResetKey(type);
+                        Conn.CurrentDB.ExecuteNonQuery(dbCommand, currentTransaction.CurrentTransaction);
+                    }
+                    catch
+                    {
+                        EnPersistencia = false;
+                        throw;
+                    }
 
                     // The generated id is read back from the output parameter. The cast depends on
                     // the property type: an Int32 identity gets an int and anything else a long.
@@ -338,11 +346,12 @@ namespace Evvizo.Essentials.Persistence
         }
 
         /// <summary>
-        /// A cascade first deletes the entities referenced through foreign keys, recursively, and
-        /// then deletes this row. Collection children are not visited by this cascade.
+        /// A cascade first deletes this row and then the entities referenced through foreign keys,
+        /// recursively. Collection children are not visited by this cascade.
         /// </summary>
         private void InternalDelete(bool cascade, TransactionHandler currentTransaction)
         {
+            InternalDelete(currentTransaction);
             if (cascade)
             {
                 Type type = GetType();
@@ -361,8 +370,6 @@ namespace Evvizo.Essentials.Persistence
                     #endregion
                 }
             }
-
-            InternalDelete(currentTransaction);
         }
 
         /// <summary>
@@ -473,6 +480,7 @@ namespace Evvizo.Essentials.Persistence
                         else
                             en.InternalSimpleUpdate(currentTransaction);
                     }
+                    BackupIds(property.Name, list);
                 }
                 #endregion
             }
@@ -896,7 +904,7 @@ namespace Evvizo.Essentials.Persistence
                                         // kept as a prefix. For example, originalProperty
                                         // "Address_City" with subProperty "City" yields the prefix
                                         // "Address_", giving "Address_" + paramName.
-                                        if (isEntityReference)
+                                        if (isEntityReference && paramName != originalProperty)
                                             paramName = originalProperty.Split(new string[] { subProperty }, StringSplitOptions.RemoveEmptyEntries)[0] + paramName;
 
                                         // Truncation happens before the value is bound, so the
@@ -1080,7 +1088,7 @@ namespace Evvizo.Essentials.Persistence
                                     {
                                         string paramName = column.FKReference ? column.FKName :
                                                           (column.Name != null && column.Name != "" ? column.Name : originalProperty);
-                                        if (isEntityReference)
+                                        if (isEntityReference && paramName != originalProperty)
                                             paramName = originalProperty.Split(new string[] { subProperty }, StringSplitOptions.RemoveEmptyEntries)[0] + paramName;
 
                                         if (column.DBType == DbType.Decimal)      // Se trunca la escala de los parametros decimales
