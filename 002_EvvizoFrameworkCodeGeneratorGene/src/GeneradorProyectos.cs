@@ -165,9 +165,14 @@ namespace Evvizo.Framework.CodeGenerator.Generador
          foreach (string subDir in subDirs)
          {
             // BusinessLogic files sit one level deeper: only the first subfolder of each
-            // subdirectory is scanned, and a subdirectory with no subfolder makes [0] throw.
+            // subdirectory is scanned, and a subdirectory with no subfolder is skipped.
             if (tipoProyecto == ".BusinessLogic")
-               files = Directory.GetFiles(Directory.GetDirectories(subDir)[0]);
+            {
+               string[] nestedDirs = Directory.GetDirectories(subDir);
+               if (nestedDirs.Length == 0)
+                  continue;
+               files = Directory.GetFiles(nestedDirs[0]);
+            }
             else
                files = Directory.GetFiles(subDir);
 
