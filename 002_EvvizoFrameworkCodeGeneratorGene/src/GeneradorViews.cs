@@ -161,14 +161,14 @@ namespace Evvizo.Framework.CodeGenerator.Generador
 			{
 				if (unAtributo.EsFK)
 				{
-					// Related views are built with (true), so the chain keeps creating its own
-					// related views; circular references would recurse without end.
-					codigo.Append("\t\t\t\tthis." + unAtributo.Nombre + " = new " + unAtributo.NombreViewFK+ "(true);\r\n\r\n");
+					// Related views are built with (false), so only one level of related views is
+					// created and circular references cannot recurse.
+					codigo.Append("\t\t\t\tthis." + unAtributo.Nombre + " = new " + unAtributo.NombreViewFK+ "(false);\r\n\r\n");
 				}
 				
 				if (unAtributo.EsEntidadReferencia)
 				{
-					codigo.Append("\t\t\t\tthis." + unAtributo.Nombre + " = new " + unAtributo.NombreViewER + "(true);\r\n\r\n");
+					codigo.Append("\t\t\t\tthis." + unAtributo.Nombre + " = new " + unAtributo.NombreViewER + "(false);\r\n\r\n");
 				}
 			}
 
