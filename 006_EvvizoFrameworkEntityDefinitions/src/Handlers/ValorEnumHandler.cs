@@ -39,7 +39,7 @@ namespace Evvizo.Framework.EntityDefinitions.Handlers
         {
             // The result list is created before querying, so no matches give an empty list.
             List<ValorEnumView> _viewResult = new List<ValorEnumView>();
-            List<ValorEnumEntity> _result = Evvizo.Framework.EntityDefinitions.Entitys.ValorEnumEntity.FindBy(Filter.MapViewFiltersToEntityFilters(filters));
+            List<ValorEnumEntity> _result = Evvizo.Framework.EntityDefinitions.Entitys.ValorEnumEntity.FindBy(Filter.MapViewFiltersToEntityFilters(filters), Order.MapViewOrderFieldsToFieldOrders(orderList));
             foreach (ValorEnumEntity _item in _result)
             {
                 // Each entity is wrapped one-to-one in a view, keeping the entity query's
