@@ -239,9 +239,12 @@ namespace Evvizo.Framework.EntityDefinitions.Views
       //Agrego los elementos nuevos que no están ya que trabajo sobre una List<>
       foreach ( Evvizo.Framework.EntityDefinitions.Views.AtributoView v in Atributos )
       {
-        // Only views with Id 0 are new; a view already in the entity list with Id 0 is added
-        // again.
-        if ( v.Id == 0 ) _clase.Atributos.Add( v.MapToEntity() );
+        // Only views with Id 0 are new; one already in the entity list is not added again.
+        if ( v.Id == 0 )
+        {
+          Evvizo.Framework.EntityDefinitions.Entitys.AtributoEntity nueva = v.MapToEntity();
+          if ( ! _clase.Atributos.Exists( delegate( Evvizo.Framework.EntityDefinitions.Entitys.AtributoEntity e ) { return Object.ReferenceEquals( e, nueva ); } ) ) _clase.Atributos.Add( nueva );
+        }
       }
     }
 
