@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 using Evvizo.Framework.BusinessLogic;
 using Evvizo.Framework.BusinessLogic.Views;
@@ -162,8 +163,9 @@ namespace Evvizo.Framework.EntityDefinitions.Views
 
       for (var j = 0; j < Proyectos.Count; j++) {
         var itemView = Proyectos[j];
-        if (itemView.Id == 0)
-          _cliente.Proyectos.Add(itemView.MapToEntity());
+        var itemEntity = itemView.MapToEntity();
+        if (itemView.Id == 0 && !_cliente.Proyectos.Any(e => ReferenceEquals(e, itemEntity)))
+          _cliente.Proyectos.Add(itemEntity);
       }
     }
     #endregion // Synchronize Collections
