@@ -30,6 +30,7 @@ namespace Evvizo.Framework.Persistencia.Blocking
         /// </summary>
         private static Hashtable _blockedEntities = new Hashtable();
         private static bool _blockModeLoaded = false;
+        private static readonly object _blockLock = new object();
 
         private static Hashtable BlockedEntities
         {
@@ -167,10 +168,13 @@ namespace Evvizo.Framework.Persistencia.Blocking
                 // The check does not exempt the caller's own block, so blocking the same entity
                 // twice in one session throws. A deleted entity also fails the check and gets the
                 // same exception.
-                if (CanAccesForReadingOrWriting(anEntity))
-                    AddToBlocked(anEntity, user, machine, userSession);
-                else
-                    throw new BlockAccessViolationException("Imposible bloquear una entidad ya bloqueada.", anEntity);
+                lock (_blockLock)
+                {
+                    if (CanAccesForReadingOrWriting(anEntity))
+                        AddToBlocked(anEntity, user, machine, userSession);
+                    else
+                        throw new BlockAccessViolationException("Imposible bloquear una entidad ya bloqueada.", anEntity);
+                }
             }
         }
 
