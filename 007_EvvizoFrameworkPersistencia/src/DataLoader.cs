@@ -19,6 +19,11 @@ namespace Evvizo.Framework.Persistencia
         /// </summary>
         private static CacheManager _cachedDataManager;
 
+        /// <summary>
+        /// Keys added to the cache, with the entity type each one holds.
+        /// </summary>
+        private static Dictionary<string, Type> _cachedKeys = new Dictionary<string, Type>();
+
         public static CacheManager CachedDataManager
         {
             get
@@ -37,8 +42,14 @@ namespace Evvizo.Framework.Persistencia
         /// </summary>
         public static void ResetKey(Type aType)
         {
-            string key = aType.FullName;
-            CachedDataManager.Remove(key);
+            foreach (string key in new List<string>(_cachedKeys.Keys))
+            {
+                if (_cachedKeys[key] == aType)
+                {
+                    CachedDataManager.Remove(key);
+                    _cachedKeys.Remove(key);
+                }
+            }
         }
 
         #region Private
@@ -107,7 +118,10 @@ namespace Evvizo.Framework.Persistencia
                     result = Populate(dataTable, orderList, aType);
 
                     if (cacheable)
+                    {
                         CachedDataManager.Add(key, result);
+                        _cachedKeys[key] = aType;
+                    }
                 }
                 catch (Exception e)
                 {
