@@ -287,6 +287,8 @@ namespace Evvizo.Framework.Persistencia
             if (!EnPersistencia)
             {
                 EnPersistencia = true;
+                try
+                {
                 if (InternalHasNewKey())
                 {
                     PropertyInfo identity = null;
@@ -338,6 +340,11 @@ namespace Evvizo.Framework.Persistencia
                     throw new LogicalKeyViolationException(
                     "Logical Key already existed when tried to insert", this);
                 }
+                }
+                finally
+                {
+                    EnPersistencia = false;
+                }
             }
         }
 
@@ -387,8 +394,9 @@ namespace Evvizo.Framework.Persistencia
 
         private void InternalDelete(bool cascade,TransactionHandler currentTransaction)
         {
-            // With cascade, every non-null FK-related entity is deleted, recursively, before this
-            // entity's own row.
+            // This entity's own row goes first, so no row still points at the FK-related entities
+            // that a cascade then deletes, recursively.
+            InternalDelete(currentTransaction);
             if (cascade)
             {
                 Type type = GetType();
@@ -410,8 +418,6 @@ namespace Evvizo.Framework.Persistencia
                     }
                 }
             }
-
-            InternalDelete(currentTransaction);
         }
 
 
@@ -430,6 +436,8 @@ namespace Evvizo.Framework.Persistencia
             if (!EnPersistencia)
             {
                 EnPersistencia = true;
+                try
+                {
                 // IsModified also reports changes in FK-related entities, so an unchanged entity
                 // whose related objects changed is still updated.
                 if (IsModified)
@@ -465,6 +473,11 @@ namespace Evvizo.Framework.Persistencia
                 // Reached on both the modified and the unmodified path, so the guard is always
                 // released when no exception escapes.
                 EnPersistencia = false;
+                }
+                finally
+                {
+                    EnPersistencia = false;
+                }
             }
         }
 
@@ -537,6 +550,7 @@ namespace Evvizo.Framework.Persistencia
                         else
                             pcEntity.InternalSimpleUpdate(currentTransaction);
                     }
+                    BackupIds(p.Name, pc);
                 }
             }
         }
@@ -1009,9 +1023,10 @@ namespace Evvizo.Framework.Persistencia
                                     if (ac != null)
                                     {
                                         // The parameter name comes from the FK name, else the
-                                        // explicit column name, else the collected prefix.
+                                        // explicit column name, else the property name under a nested
+                                        // entity, else the collected prefix.
                                         string fieldName = (ac.FKReference) ? ac.FKName :
-                                            (ac.Name != null && ac.Name != "")? ac.Name : prefix;
+                                            (ac.Name != null && ac.Name != "")? ac.Name : (associatedByNumber ? propName : prefix);
 
                                         if (associatedByNumber)
                                             fieldName = (prefix.Split(new string[] { propName }, StringSplitOptions.RemoveEmptyEntries)[0] + fieldName);
