@@ -376,7 +376,7 @@ namespace Evvizo.Framework.SQLGenerator
             // String columns get an extra Int32 flag parameter before the value parameter, used
             // for the exact or partial match.
             if (BuildCommon.GetGenericDBType(ca.DBType) == "STRING")
-                parameters.Append("    p" + BuildCommon.ResolveFieldName(namespaces, "_", p, ca) + BuildSPBase.SufixAddedStringParam + " IN " + BuildOracleCommon.GetDBType(System.Data.DbType.Int32) + " := NULL,\n");
+                parameters.Append("    p" + (ca.FKReference ? ca.FKName : BuildCommon.ResolveFieldName(namespaces, "_", p, ca)) + BuildSPBase.SufixAddedStringParam + " IN " + BuildOracleCommon.GetDBType(System.Data.DbType.Int32) + " := NULL,\n");
 
             parameters.Append("    p" + (ca.FKReference ? ca.FKName : BuildCommon.ResolveFieldName(namespaces, "_", p, ca)) + " IN " + BuildOracleCommon.GetDBType(ca.DBType) + " := NULL,\n");
         }
@@ -393,9 +393,10 @@ namespace Evvizo.Framework.SQLGenerator
         /// </summary>
         public override void eGetConditionsSP_FindByRange(string table, string namespaces, Type type, StringBuilder parameters, PropertyInfo p, ColumnAttribute ca)
         {
-            // Unlike the plain FindBy condition, this always uses the resolved field name and
-            // never FKName.
+            // Unlike the plain FindBy condition, the parameters always use the resolved field name
+            // and never FKName; the column follows the same rule as the plain FindBy condition.
             string fieldName = BuildCommon.ResolveFieldName(namespaces, "_", p, ca);
+            string columnName = (ca.FKReference ? ca.FKName : fieldName);
             switch (BuildCommon.GetGenericDBType(ca.DBType))
             {
                 case "NUMERIC":
@@ -404,20 +405,20 @@ namespace Evvizo.Framework.SQLGenerator
                     parameters.AppendLine(
                         "      ((p" + fieldName + " IS NULL AND ");
                     parameters.AppendLine(
-                        "         ((p" + fieldName + BuildSPBase.SufixRangeStart + " IS NOT NULL AND p" + fieldName + BuildSPBase.SufixRangeEnd + " IS NOT NULL AND " + fieldName + " BETWEEN p" + fieldName + BuildSPBase.SufixRangeStart + " AND  p" + fieldName + BuildSPBase.SufixRangeEnd + ") OR");
+                        "         ((p" + fieldName + BuildSPBase.SufixRangeStart + " IS NOT NULL AND p" + fieldName + BuildSPBase.SufixRangeEnd + " IS NOT NULL AND " + columnName + " BETWEEN p" + fieldName + BuildSPBase.SufixRangeStart + " AND  p" + fieldName + BuildSPBase.SufixRangeEnd + ") OR");
                     parameters.AppendLine(
-                        "          (p" + fieldName + BuildSPBase.SufixRangeStart + " IS NULL AND p" + fieldName + BuildSPBase.SufixRangeEnd + " IS NOT NULL AND " + fieldName + " <= p" + fieldName + BuildSPBase.SufixRangeEnd + ") OR");
+                        "          (p" + fieldName + BuildSPBase.SufixRangeStart + " IS NULL AND p" + fieldName + BuildSPBase.SufixRangeEnd + " IS NOT NULL AND " + columnName + " <= p" + fieldName + BuildSPBase.SufixRangeEnd + ") OR");
                     parameters.AppendLine(
-                        "          (p" + fieldName + BuildSPBase.SufixRangeStart + " IS NOT NULL AND p" + fieldName + BuildSPBase.SufixRangeEnd + " IS NULL AND " + fieldName + " >= p" + fieldName + BuildSPBase.SufixRangeStart + ") OR");
+                        "          (p" + fieldName + BuildSPBase.SufixRangeStart + " IS NOT NULL AND p" + fieldName + BuildSPBase.SufixRangeEnd + " IS NULL AND " + columnName + " >= p" + fieldName + BuildSPBase.SufixRangeStart + ") OR");
                     parameters.AppendLine(
                         "          (p" + fieldName + BuildSPBase.SufixRangeStart + " IS NULL AND p" + fieldName + BuildSPBase.SufixRangeEnd + " IS NULL))) OR");
                     parameters.AppendLine(
-                        "       (p" + fieldName + " IS NOT NULL AND " + fieldName + " =  p" + fieldName + "))");
+                        "       (p" + fieldName + " IS NOT NULL AND " + columnName + " =  p" + fieldName + "))");
                     break;
                     #endregion
                 case "STRING":
                     parameters.Append(
-                        "      ( p" + fieldName + " IS NULL OR " + fieldName + " ");
+                        "      ( p" + fieldName + " IS NULL OR " + columnName + " ");
                     {
                     string sufixforFind = "(CASE WHEN p" + fieldName + BuildSPBase.SufixAddedStringParam + " = 1 THEN '' ELSE '%' END)";
                     parameters.Append("LIKE " + sufixforFind + "|| p" + fieldName + " ||" + sufixforFind + ")");
@@ -425,7 +426,7 @@ namespace Evvizo.Framework.SQLGenerator
                     break;
                 case "UNDEFINED":
                     parameters.Append(
-                        "      (p" + fieldName + " IS NULL OR  " + fieldName + " ");
+                        "      (p" + fieldName + " IS NULL OR  " + columnName + " ");
                     parameters.Append("= p" + fieldName + ")");
                     break;
             }
