@@ -42,9 +42,9 @@ namespace Evvizo.Framework.SQLGenerator {
 			miSQl.Append("\n");
 			foreach (Type tipo in tipos) {
 				// Only direct subclasses of Entity qualify, matched by full type name; deeper
-				// subclasses are skipped. A type with no base type, such as an interface, would
-				// throw here.
-				if (tipo.BaseType.ToString() ==
+				// subclasses are skipped. A type with no base type, such as an interface, is
+				// skipped too.
+				if (tipo.BaseType != null && tipo.BaseType.ToString() ==
 					"Evvizo.Framework.Persistencia.Entity") {
 					miSQl.Append(LineSeparator);
 					miSQl.Append("-- Entity: [" + tipo.Name + "]\n");
