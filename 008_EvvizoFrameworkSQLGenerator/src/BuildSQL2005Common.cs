@@ -17,8 +17,7 @@ namespace Evvizo.Framework.SQLGenerator
     }
 
     /// <summary>
-    /// Fixed-length strings longer than 4001 become "(max)"; a length of 4001 itself stays
-    /// "(4001)".
+    /// Fixed-length strings longer than 4000 become "(max)".
     /// </summary>
     public static string GetDBTypeLength(Evvizo.Framework.Persistencia.Attribute.ColumnAttribute columnAttribute)
     {
@@ -28,7 +27,7 @@ namespace Evvizo.Framework.SQLGenerator
       {
         case DbType.String:
           if ((columnAttribute.FixedLength) && (columnAttribute.Length != 0)) 
-            if (columnAttribute.Length > 4001)
+            if (columnAttribute.Length > 4000)
               retorno = "(max)";
             else
               retorno = "(" + columnAttribute.Length.ToString() + ")";
