@@ -40,8 +40,8 @@ namespace Evvizo.Framework.SQLGenerator
 
                 // Only direct subclasses of Entity get the business class; a type deriving from
                 // Entity through an intermediate class, or any type whose BaseType is null
-                // (interfaces), falls to the struct branch or throws here.
-                if (t.BaseType.FullName == "Evvizo.Framework.Persistencia.Entity")
+                // (interfaces), falls to the struct branch.
+                if (t.BaseType != null && t.BaseType.FullName == "Evvizo.Framework.Persistencia.Entity")
                 {
                     sb.Append(GenerateBasedEntityClass(t).ToString());
                 }
@@ -141,8 +141,11 @@ namespace Evvizo.Framework.SQLGenerator
             {
                 // Uses the short type name, so generic types other than the plain form (e.g.
                 // List`1) and types from namespaces not imported in the output will not compile;
-                // nullable fields print as "Nullable`1" here, unlike in WriteParameters.
-                sb.Append("        public " + p.PropertyType.Name + " " + p.Name + ";\n");
+                // nullable fields are written as "Nullable<Int32>", as in WriteParameters.
+                string typeName = p.PropertyType.IsGenericType && p.PropertyType.GetGenericTypeDefinition() == typeof(Nullable<>)
+                    ? "Nullable<" + p.PropertyType.GetGenericArguments()[0].Name + ">"
+                    : p.PropertyType.Name;
+                sb.Append("        public " + typeName + " " + p.Name + ";\n");
             }
             sb.Append("\n");
             sb.Append(GenerateMaps(t).ToString());
