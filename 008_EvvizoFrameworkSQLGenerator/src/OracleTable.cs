@@ -78,9 +78,9 @@ namespace Evvizo.Framework.SQLGenerator
                     parameters.Append("NOT NULL");
                     ForeignKey.Append("ALTER TABLE " + BuildCommon.GetTable(type));
                     ForeignKey.Append("\n");
-                    // The constraint is named after the referenced table and this table, so two
-                    // foreign keys to the same table would produce the same name.
-                    ForeignKey.Append("ADD CONSTRAINT FK_" + BuildCommon.GetTable(p.PropertyType) + "_" + BuildCommon.GetTable(type) + " FOREIGN KEY (" + ca.FKName + ")");
+                    // The constraint is named after the referenced table, this table and the
+                    // foreign key column, so two foreign keys to the same table get distinct names.
+                    ForeignKey.Append("ADD CONSTRAINT FK_" + BuildCommon.GetTable(p.PropertyType) + "_" + BuildCommon.GetTable(type) + "_" + ca.FKName + " FOREIGN KEY (" + ca.FKName + ")");
                     ForeignKey.Append("\n");
                     ForeignKey.Append("REFERENCES " + BuildCommon.GetTable(p.PropertyType) + " (" + BuildCommon.GetIdentity(p.PropertyType).Name + ");");
                     ForeignKey.Append("\n");
