@@ -30,9 +30,9 @@ namespace Evvizo.Framework.SQLGenerator
 
         ForeignKey.Append("ALTER TABLE [" + GetTable(type) + "]");
         ForeignKey.Append("\n");
-        // The constraint and FOREIGN KEY use the bare FKName, which may differ from the prefixed
+        // The constraint name uses the bare FKName; the FOREIGN KEY uses the prefixed
         // column name written above.
-        ForeignKey.Append("ADD CONSTRAINT [FK_" + GetTable(p.PropertyType) + "_" + GetTable(type) + "_" + ca.FKName + "] FOREIGN KEY (" + ca.FKName + ")");
+        ForeignKey.Append("ADD CONSTRAINT [FK_" + GetTable(p.PropertyType) + "_" + GetTable(type) + "_" + ca.FKName + "] FOREIGN KEY ([" + BuildCommon.ResolveFieldName(namespaces, "_", p, ca) + "])");
         ForeignKey.Append("\n");
         ForeignKey.Append("REFERENCES [" + GetTable(p.PropertyType) + "] ([" + GetIdentity(p.PropertyType).Name + "])");
         ForeignKey.Append("\n");
