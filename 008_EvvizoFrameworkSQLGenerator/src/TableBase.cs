@@ -60,7 +60,7 @@ namespace Evvizo.Framework.SQLGenerator
       foreach (Type type in tipos)
       {
         // Only types whose direct base is Entity are generated; deeper subclasses are skipped.
-        if (type.BaseType.ToString() == "Evvizo.Framework.Persistencia.Entity")
+        if (type.BaseType != null && type.BaseType.ToString() == "Evvizo.Framework.Persistencia.Entity")
         {
           retorno.Append(LineSeparator);
           retorno.Append("-- Entity: [" + type.Name + "]\n");
