@@ -92,19 +92,35 @@ namespace Evvizo.Summit.BusinessLogic.BusinessObjects.Operations
         /// <param name="entorno">Nombre del entorno</param>
         public void UpdateAppSettingEnvironment(string exePath, string database, string entorno)
         {
-            // Only an entry whose stored value already equals the value rebuilt from entorno and
-            // database is found, so calling this with new values never changes anything.
-            string entornoKey = ExistEnvironment(exePath, database, entorno);
+            // The entry is found by the environment name alone, so its database can be changed.
+            string entornoKey = FindEnvironmentKey(exePath, entorno);
             if (entornoKey != string.Empty)
             {
                 Configuration config = ConfigurationManager.OpenExeConfiguration(exePath);
 
-                // Writes the same value that was matched. entorno.Substring(0, 3) throws when
+                // Writes the new database into the matched entry. entorno.Substring(0, 3) throws when
                 // entorno is shorter than 3 characters.
                 config.AppSettings.Settings[entornoKey].Value = string.Format("{0}|{1}|{2}", entorno.Substring(0, 3), entorno, database);
 
                 config.Save();
             }
+        }
+
+        private string FindEnvironmentKey(string exePath, string entorno)
+        {
+            Configuration config = ConfigurationManager.OpenExeConfiguration(exePath);
+            int entornosInstalados = int.Parse(config.AppSettings.Settings["EntornosInstalados"].Value.ToString());
+            for (int i = 0; i < entornosInstalados; i++)
+            {
+                KeyValueConfigurationElement entornoConfig = config.AppSettings.Settings[string.Format("Entorno_{0}", (i + 1))];
+                if (entornoConfig != null)
+                {
+                    string[] partes = entornoConfig.Value.Split('|');
+                    if (partes.Length > 1 && partes[1] == entorno)
+                        return string.Format("Entorno_{0}", (i + 1));
+                }
+            }
+            return string.Empty;
         }
 
         /// <summary>
