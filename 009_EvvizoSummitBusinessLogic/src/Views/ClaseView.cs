@@ -424,10 +424,11 @@ namespace Evvizo.Summit.BusinessLogic.Views
             {
                 AtributoView view = this.Atributos[i];
 
-                // Only views with Id 0 are added, since they have no stored record yet. Continuing
+                // Only views with Id 0 whose entity is not already in the list are added, since they
+                // have no stored record yet. Continuing
                 // the example, [5] becomes [5, new]. Views with a nonzero Id that are missing from
                 // the entity list are not added.
-                if (view.Id == 0)
+                if (view.Id == 0 && !_cClase.Atributos.Exists(e => ReferenceEquals(e, view.MapToEntity())))
                     _cClase.Atributos.Add(view.MapToEntity());
             }
 
