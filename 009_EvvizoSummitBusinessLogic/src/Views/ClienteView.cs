@@ -207,8 +207,9 @@ namespace Evvizo.Summit.BusinessLogic.Views
 
                 // Only unsaved views, those with Id 0, are appended. The example becomes [4, new].
                 // Views with a nonzero Id that are absent from the entity list are not added.
-                if (view.Id == 0)
-                    _cCliente.Proyectos.Add(view.MapToEntity());
+                ProyectoEntity nueva = view.MapToEntity();
+                if (view.Id == 0 && !_cCliente.Proyectos.Exists(e => ReferenceEquals(e, nueva)))
+                    _cCliente.Proyectos.Add(nueva);
             }
 
         }
