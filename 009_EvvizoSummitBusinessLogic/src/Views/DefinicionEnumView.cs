@@ -200,8 +200,9 @@ namespace Evvizo.Summit.BusinessLogic.Views
             for (int i = 0; i < Valores.Count; i++)
             {
                 ValoresEnumView propiedadVista = Valores[i];
-                if (propiedadVista.Id == 0)
-                    _dDefinicionEnum.Valores.Add(propiedadVista.MapToEntity());
+                ValoresEnumEntity entidadVista = propiedadVista.MapToEntity();
+                if (propiedadVista.Id == 0 && !_dDefinicionEnum.Valores.Exists(e => ReferenceEquals(e, entidadVista)))
+                    _dDefinicionEnum.Valores.Add(entidadVista);
             }
             #endregion
         }
