@@ -219,8 +219,9 @@ namespace Evvizo.Summit.BusinessLogic.Views
             for (int i = 0; i < Clases.Count; i++)
             {
                 ClaseView propiedadVista = Clases[i];
-                if (propiedadVista.Id == 0)
-                    _pProyecto.Clases.Add(propiedadVista.MapToEntity());
+                ClaseEntity entidadVista = propiedadVista.MapToEntity();
+                if (propiedadVista.Id == 0 && !_pProyecto.Clases.Exists(e => object.ReferenceEquals(e, entidadVista)))
+                    _pProyecto.Clases.Add(entidadVista);
             }
             #endregion
         }
