@@ -20,7 +20,8 @@ namespace Evvizo.Summit.ClientSide.Controles
                 return (ValidationControl)List[GetIndex(((Control)pControl).Name)];
             }
             set {
-                List[GetIndex(((Control)pControl).Name)] = value;
+                int idx = GetIndex(((Control)pControl).Name);
+                if (idx < 0) { Add(value); } else { List[idx] = value; }
             }
         }
         private int GetIndex(string ControlName)
