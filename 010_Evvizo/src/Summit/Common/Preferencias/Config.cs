@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Data.Common;
 using System.Collections.Generic;
 using Evvizo.Summit.BusinessLogic;
 using Evvizo.Summit.BusinessLogic.Views;
@@ -185,8 +186,8 @@ namespace Evvizo.Summit.Common.Preferencias
             // The entry for the tag must already exist; a missing tag makes the indexer return
             // null and this assignment throw.
             l_Configuracion.ConnectionStrings
-                .ConnectionStrings[tag].ConnectionString = String.Format
-                ("Database={0};Server={1};user={2};password={3};", database, instance, user, password);
+                .ConnectionStrings[tag].ConnectionString = new DbConnectionStringBuilder
+                { { "Database", database }, { "Server", instance }, { "user", user }, { "password", password } }.ConnectionString;
             // Unlike the setters, this saves with the default save mode.
             l_Configuracion.Save();
         }
