@@ -155,6 +155,7 @@ namespace Evvizo.Summit.Generator.Code
             vista.Fechageneracion = DateTime.Now;
             filters = new List<ViewFilter>();
             filters.Add(new ViewCommonFilter("Nombre", nombreNamedView));
+            filters.Add(new ViewCommonFilter("Proyecto", Proyecto.Id));
             // A named view is recorded with the same class on both sides, which is what
             // EsUnaNamedView checks.
             vista.ClaseBase =  ClaseHandler.FindBy(filters)[0];
