@@ -68,8 +68,8 @@ namespace Evvizo.Summit.Generator.Code
 			outBody.Append("\t\tpublic static List<" + infoEntidad.NombreEntidad + "> FindAll(List<FieldOrder> orderList)\r\n");
 			outBody.Append(TAB_ABREPAR_SL);
             outBody.Append("\t\t\t" + infoEntidad.NombreEntidad + " unaEntidad = new " + infoEntidad.NombreEntidad + "();\r\n");
-			// FindAll always calls "<TypeName>_FindAll"; the orderList argument is not passed on.
-			outBody.Append("\t\t\tList<object> lista = unaEntidad.ViewProtectedFindAll(unaEntidad.GetType().Name + " + COMILLAS + "_FindAll" + COMILLAS + ");\r\n");
+			// FindAll calls "<TypeName>_FindAll" when no orderList is given; otherwise it goes through "<TypeName>_FindBy" with no filters and the orderList.
+			outBody.Append("\t\t\tList<object> lista = orderList == null ? unaEntidad.ViewProtectedFindAll(unaEntidad.GetType().Name + " + COMILLAS + "_FindAll" + COMILLAS + ") : unaEntidad.ViewProtectedFindBy(unaEntidad.GetType().Name + " + COMILLAS + "_FindBy" + COMILLAS + ", new List<EntityFilter>(), orderList);\r\n");
 			outBody.Append("\t\t\tList<" + infoEntidad.NombreEntidad + "> listaNueva = new List<" + infoEntidad.NombreEntidad + ">();\r\n\r\n");
 			outBody.Append("\t\t\tforeach (object obj in lista)\r\n");
 			outBody.Append("\t\t\t\tlistaNueva.Add((" + infoEntidad.NombreEntidad + ")obj);\r\n\r\n");
