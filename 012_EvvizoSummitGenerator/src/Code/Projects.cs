@@ -182,7 +182,7 @@ namespace Evvizo.Summit.Generator.Code
             foreach (string currentDir in dirs)
             {
                 if (tipoProyecto == ".BusinessLogic")
-                    files = Directory.GetFiles(Directory.GetDirectories(currentDir)[0]);
+                    files = Directory.GetDirectories(currentDir).Length > 0 ? Directory.GetFiles(Directory.GetDirectories(currentDir)[0]) : new string[0];
                 else
                     files = Directory.GetFiles(currentDir);
 
@@ -277,8 +277,8 @@ namespace Evvizo.Summit.Generator.Code
             if (tipoProyecto == ".BusinessLogic")
             {
                 itemsReferencias.Append("	<Reference Include=\"Evvizo.Essentials\">\r\n");
-                // HintPath has no .dll extension, unlike the Referencias9 paths.
-                itemsReferencias.Append("		<HintPath>..\\Referencias\\Evvizo.Essentials</HintPath>\r\n");
+                // HintPath carries the .dll extension, like the Referencias9 paths.
+                itemsReferencias.Append("		<HintPath>..\\Referencias\\Evvizo.Essentials.dll</HintPath>\r\n");
                 itemsReferencias.Append("	</Reference>\r\n");
                 if (proyData != null)
                 {
@@ -291,7 +291,7 @@ namespace Evvizo.Summit.Generator.Code
             if (tipoProyecto == ".Data")
             {
                 itemsReferencias.Append("	<Reference Include=\"Evvizo.Essentials\">\r\n");
-                itemsReferencias.Append("		<HintPath>..\\Referencias\\Evvizo.Essentials</HintPath>\r\n");
+                itemsReferencias.Append("		<HintPath>..\\Referencias\\Evvizo.Essentials.dll</HintPath>\r\n");
                 itemsReferencias.Append("	</Reference>\r\n");
             }
         }
