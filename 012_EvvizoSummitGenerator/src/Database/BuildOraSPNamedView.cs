@@ -24,8 +24,8 @@ namespace Evvizo.Summit.Generator.Database
         #region Insert
 
         /// <summary>
-        /// Writes the package spec and then opens the package body. The body is named after the
-        /// table while the spec is named after the type, and the END that closes the body is
+        /// Writes the package spec and then opens the package body. Both the spec and the body
+        /// are named after the type, and the END that closes the body is
         /// written by GenerateSP_FindBy when byRange is true.
         /// </summary>
         public override StringBuilder GenerateSP_New(Type type)
@@ -52,7 +52,7 @@ namespace Evvizo.Summit.Generator.Database
             // body starts.
             sp.AppendLine("/");
 
-            sp.Append("\nCREATE OR REPLACE PACKAGE BODY pkg_" + Meta.GetTable(type) + "\nIS\n");
+            sp.Append("\nCREATE OR REPLACE PACKAGE BODY pkg_" + name_view + "\nIS\n");
 
             return sp;
         }
@@ -133,8 +133,8 @@ namespace Evvizo.Summit.Generator.Database
         #region FindBy and FindByRange
 
         /// <summary>
-        /// The procedure is named f_&lt;table&gt;_FindBy[Range], while the spec declares
-        /// &lt;type&gt;_FindBy[Range]. Both depend on Meta.GetTable and type.Name.
+        /// The procedure is named &lt;type&gt;_FindBy[Range], as the spec declares
+        /// &lt;type&gt;_FindBy[Range]. Both depend on type.Name.
         /// </summary>
         public override StringBuilder GenerateSP_FindBy(Type type, bool byRange)
         {
@@ -142,7 +142,7 @@ namespace Evvizo.Summit.Generator.Database
             string table = Meta.GetTable(type);
             string name_view = type.Name;
 
-            sp.Append("PROCEDURE  f_" + table + "_FindBy" + (byRange ? "Range" : "") + "\n");
+            sp.Append("PROCEDURE  " + name_view + "_FindBy" + (byRange ? "Range" : "") + "\n");
             sp.Append(this.GetParametersSP_FindBy(type, byRange).ToString());
             sp.Append("\nIS\nBEGIN\n");
             sp.Append("OPEN cur_OUT FOR\n");
@@ -157,13 +157,13 @@ namespace Evvizo.Summit.Generator.Database
             sp.Append(";\n");
             sp.Append("\n");
             if (!byRange)
-                sp.Append("END f_" + table + "_FindBy;\n");
+                sp.Append("END " + name_view + "_FindBy;\n");
             else
             {
-                sp.Append("END f_" + table + "_FindByRange;\n");
+                sp.Append("END " + name_view + "_FindByRange;\n");
                 // Only the range variant closes the package body, and Generate calls it last for
                 // each type.
-                sp.Append("END pkg_" + Meta.GetTable(type) + ";\n/");
+                sp.Append("END pkg_" + name_view + ";\n/");
             }
 
             return sp;
@@ -190,7 +190,7 @@ namespace Evvizo.Summit.Generator.Database
                         parameters.Append("= p" + field_name + ")");
                         break;
                     case "STRING":
-                        string pre_rif = "(CASE WHEN p" + field_name + SufixAddedStringParam + " = 1 THEN '' ELSE '%' END)";
+                        string pre_rif = "(CASE WHEN p" + BuildCommon.ResolveFieldName(namespaces, "_", p, ca) + SufixAddedStringParam + " = 1 THEN '' ELSE '%' END)";
                         parameters.Append("LIKE " + pre_rif + "|| p" + field_name + " ||" + pre_rif + ")");
                         break;
                     case "UNDEFINED":
@@ -289,8 +289,8 @@ namespace Evvizo.Summit.Generator.Database
                         parameters.Append("LIKE " + pre_rif + "|| p" + field_name + " ||" + pre_rif + ")");
                         break;
                     case "UNDEFINED":
-                        parameters.Append("      (" + field_name + " IS NULL OR  " + field_name + " ");
-                        parameters.Append("= " + field_name + ")");
+                        parameters.Append("      (p" + field_name + " IS NULL OR  " + field_name + " ");
+                        parameters.Append("= p" + field_name + ")");
                         break;
                     default:
                         break;
