@@ -365,11 +365,11 @@ namespace Evvizo.Summit.Generator.Database
     public override void eGetParametersSP_FindBy(string table, string namespaces, Type type, System.Text.StringBuilder parameters, PropertyInfo p, ColumnAttribute ca)
     {
       string genericType = BuildCommon.GetGenericDBType(ca.DBType);
-      // The string-only flag parameter is always named from the resolved field name, even when the
+      // The string-only flag parameter is named like the filter parameter, using FKName when the
       // column is an FK reference. It is the parameter that the LIKE condition reads to choose
       // between an exact and a wildcard match.
       if (genericType == "STRING")
-        parameters.Append("    p" + BuildCommon.ResolveFieldName(namespaces, "_", p, ca) + BuildSPBase.SufixAddedStringParam + " IN " + BuildOracleCommon.GetDBType(DbType.Int32) + " := NULL,\n"); ;
+        parameters.Append("    p" + (ca.FKReference ? ca.FKName : BuildCommon.ResolveFieldName(namespaces, "_", p, ca)) + BuildSPBase.SufixAddedStringParam + " IN " + BuildOracleCommon.GetDBType(DbType.Int32) + " := NULL,\n"); ;
 
       // Every filter defaults to NULL, so callers may leave out any of them.
       parameters.Append("    p" + (ca.FKReference ? ca.FKName : BuildCommon.ResolveFieldName(namespaces, "_", p, ca)) + " IN " + BuildOracleCommon.GetDBType(ca.DBType) + " := NULL,\n");
@@ -386,10 +386,11 @@ namespace Evvizo.Summit.Generator.Database
 
     public override void eGetConditionsSP_FindByRange(string table, string namespaces, Type type, System.Text.StringBuilder parameters, PropertyInfo p, ColumnAttribute ca)
     {
-      // Unlike the non-range condition, this always uses the resolved field name and never FKName.
-      // The parameter names emitted by eGetParametersSP_FindByRange are built the same way, so the
-      // two stay consistent.
+      // Unlike the non-range condition, the parameter names here always use the resolved field name
+      // and never FKName. The parameter names emitted by eGetParametersSP_FindByRange are built the
+      // same way, so the two stay consistent. The column itself uses FKName for an FK reference.
       string field = BuildCommon.ResolveFieldName(namespaces, "_", p, ca);
+      string column = (ca.FKReference ? ca.FKName : field);
       string genericType = BuildCommon.GetGenericDBType(ca.DBType);
 
       switch (genericType)
@@ -402,19 +403,19 @@ namespace Evvizo.Summit.Generator.Database
           parameters.AppendLine("      ((p" + field + " IS NULL AND ");
           // BETWEEN includes both bounds. Start 5 and end 10 match 5 through 10, while start 10
           // and end 5 match nothing.
-          parameters.AppendLine("         ((p" + field + BuildSPBase.SufixRangeStart + " IS NOT NULL AND p" + field + BuildSPBase.SufixRangeEnd + " IS NOT NULL AND " + field + " BETWEEN p" + field + BuildSPBase.SufixRangeStart + " AND  p" + field + BuildSPBase.SufixRangeEnd + ") OR");
-          parameters.AppendLine("          (p" + field + BuildSPBase.SufixRangeStart + " IS NULL AND p" + field + BuildSPBase.SufixRangeEnd + " IS NOT NULL AND " + field + " <= p" + field + BuildSPBase.SufixRangeEnd + ") OR");
-          parameters.AppendLine("          (p" + field + BuildSPBase.SufixRangeStart + " IS NOT NULL AND p" + field + BuildSPBase.SufixRangeEnd + " IS NULL AND " + field + " >= p" + field + BuildSPBase.SufixRangeStart + ") OR");
+          parameters.AppendLine("         ((p" + field + BuildSPBase.SufixRangeStart + " IS NOT NULL AND p" + field + BuildSPBase.SufixRangeEnd + " IS NOT NULL AND " + column + " BETWEEN p" + field + BuildSPBase.SufixRangeStart + " AND  p" + field + BuildSPBase.SufixRangeEnd + ") OR");
+          parameters.AppendLine("          (p" + field + BuildSPBase.SufixRangeStart + " IS NULL AND p" + field + BuildSPBase.SufixRangeEnd + " IS NOT NULL AND " + column + " <= p" + field + BuildSPBase.SufixRangeEnd + ") OR");
+          parameters.AppendLine("          (p" + field + BuildSPBase.SufixRangeStart + " IS NOT NULL AND p" + field + BuildSPBase.SufixRangeEnd + " IS NULL AND " + column + " >= p" + field + BuildSPBase.SufixRangeStart + ") OR");
           parameters.AppendLine("          (p" + field + BuildSPBase.SufixRangeStart + " IS NULL AND p" + field + BuildSPBase.SufixRangeEnd + " IS NULL))) OR");
-          parameters.AppendLine("       (p" + field + " IS NOT NULL AND " + field + " =  p" + field + "))");
+          parameters.AppendLine("       (p" + field + " IS NOT NULL AND " + column + " =  p" + field + "))");
           break;
         case "STRING":
-          parameters.Append("      ( p" + field + " IS NULL OR " + field + " ");
+          parameters.Append("      ( p" + field + " IS NULL OR " + column + " ");
           string likeParam = "(CASE WHEN p" + field + BuildSPBase.SufixAddedStringParam + " = 1 THEN '' ELSE '%' END)";
           parameters.Append("LIKE " + likeParam + @"|| p" + field + @" ||" + likeParam + ")");
           break;
         case "UNDEFINED":
-          parameters.Append("      (p" + field + " IS NULL OR  " + field + " ");
+          parameters.Append("      (p" + field + " IS NULL OR  " + column + " ");
           parameters.Append("= p" + field + ")");
           break;
         default:
