@@ -383,11 +383,11 @@ namespace Evvizo.Summit.Generator.Database
         public override void eGetParametersSP_FindBy(string table, string namespaces, Type type, StringBuilder parameters, PropertyInfo p, ColumnAttribute ca)
         {
             // String columns get the exact-match switch parameter before their value parameter.
-            // The switch name always uses the resolved field name, never the "Id" + name form used
-            // for foreign keys.
+            // The switch name uses the same field name as the value parameter, including the
+            // "Id" + name form used for foreign keys.
             if (BuildCommon.GetGenericDBType(ca.DBType) == "STRING")
             {
-                parameters.Append("   @p" + BuildCommon.ResolveFieldName(namespaces, "_", p, ca) + BuildSPBase.SufixAddedStringParam +
+                parameters.Append("   @p" + (ca.FKReference ? "Id" + p.Name : BuildCommon.ResolveFieldName(namespaces, "_", p, ca)) + BuildSPBase.SufixAddedStringParam +
                 " " + BuildSQLCommon.GetDBType(DbType.Int32) +
                 " = NULL,\n");
             }
@@ -471,7 +471,7 @@ namespace Evvizo.Summit.Generator.Database
                         BuildCommon.GetDBTypePrecisionScale(ca) + " = NULL,\n");
                     break;
                 case "STRING":
-                    parameters.Append("   @p" + BuildCommon.ResolveFieldName(namespaces, "_", p, ca) + BuildSPBase.SufixAddedStringParam +
+                    parameters.Append("   @p" + (ca.FKReference ? "Id" + p.Name : BuildCommon.ResolveFieldName(namespaces, "_", p, ca)) + BuildSPBase.SufixAddedStringParam +
                     " " + BuildSQLCommon.GetDBType(DbType.Int32) +
                     " = NULL,\n");
                     break;
