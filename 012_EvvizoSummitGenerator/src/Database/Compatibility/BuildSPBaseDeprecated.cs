@@ -68,9 +68,9 @@ namespace Evvizo.Summit.Generator.Database.Compatibility {
             foreach (Type type in tipos) {
                 // Only direct subclasses are matched, and only by the full name of the base type.
                 // A class deriving from an intermediate subclass of Entity is skipped. A type with
-                // no base type, such as an interface, makes BaseType null and throws here.
-                if (type.BaseType.ToString() == "Evvizo.Framework.Persistencia.Entity" ||
-                     type.BaseType.ToString() == "Evvizo.Framework.Persistencia.BasicView") {
+                // no base type, such as an interface, has a null BaseType and is skipped as well.
+                if (type.BaseType != null && (type.BaseType.ToString() == "Evvizo.Framework.Persistencia.Entity" ||
+                     type.BaseType.ToString() == "Evvizo.Framework.Persistencia.BasicView")) {
                     //Tipos de Stored Procedurers a serem gerados.
                     sp.Append(LineSeparator);
                     sp.Append("-- Entity: [" + type.Name + "]" + "\n");
