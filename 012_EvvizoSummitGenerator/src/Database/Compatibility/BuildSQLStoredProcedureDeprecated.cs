@@ -477,7 +477,7 @@ namespace Evvizo.Summit.Generator.Database.Compatibility
             // value parameter. The LIKE condition reads that flag to choose exact or contains
             // matching, so its suffix must match SufixAddedStringParam in eGetConditionsSP_FindBy.
             if (DBType == "STRING")
-                parameters.Append("   @p" + BuildCommonDeprecated.ResolveFieldName(namespaces, "_", p, ca) + SufixAddedStringParam + " " + BuildSQLCommonDeprecated.GetDBType(DbType.Int32) + " = NULL,\n");
+                parameters.Append("   @p" + (ca.FKReference ? "Id" + p.Name : BuildCommonDeprecated.ResolveFieldName(namespaces, "_", p, ca)) + SufixAddedStringParam + " " + BuildSQLCommonDeprecated.GetDBType(DbType.Int32) + " = NULL,\n");
             parameters.Append("   @p" + (ca.FKReference ? "Id" + p.Name : BuildCommonDeprecated.ResolveFieldName(namespaces, "_", p, ca)) + " " + BuildSQLCommonDeprecated.GetDBType(ca.DBType, ca.IsUnicode, ca.FixedLength) + BuildSQLCommonDeprecated.GetDBTypeLength(ca) + BuildCommonDeprecated.GetDBTypePrecisionScale(ca) + " = NULL,\n");
         }
 
@@ -547,10 +547,9 @@ namespace Evvizo.Summit.Generator.Database.Compatibility
             }
             else if (DBType == "STRING")
             {
-                // This flag name always uses ResolveFieldName, never the "Id" + p.Name form of a
-                // foreign key, while the condition builder derives its name from fieldContext. The
-                // two names agree only for non-FK columns.
-                parameters.Append("   @p" + BuildCommonDeprecated.ResolveFieldName(namespaces, "_", p, ca) + SufixAddedStringParam + " " + BuildSQLCommonDeprecated.GetDBType(DbType.Int32) + " = NULL,\n");
+                // This flag name uses the "Id" + p.Name form for a foreign key, the same way the
+                // condition builder derives its name from fieldContext, so the two names agree.
+                parameters.Append("   @p" + (ca.FKReference ? "Id" + p.Name : BuildCommonDeprecated.ResolveFieldName(namespaces, "_", p, ca)) + SufixAddedStringParam + " " + BuildSQLCommonDeprecated.GetDBType(DbType.Int32) + " = NULL,\n");
             }
             parameters.Append("   @p" + (ca.FKReference ? "Id" + p.Name : BuildCommonDeprecated.ResolveFieldName(namespaces, "_", p, ca)) + " " + BuildSQLCommonDeprecated.GetDBType(ca.DBType, ca.IsUnicode, ca.FixedLength) + BuildSQLCommonDeprecated.GetDBTypeLength(ca) + BuildCommonDeprecated.GetDBTypePrecisionScale(ca) + " = NULL,\n");
         }
