@@ -217,6 +217,7 @@ namespace Evvizo.Summit.Generator.Database.Compatibility
                         {
                             // recursive actions
                             // invocation update of namespaces
+                            string previousNamespaces = namespaces;
                             if (namespaces == "")
                                 namespaces = p.Name;
                             else
@@ -228,10 +229,8 @@ namespace Evvizo.Summit.Generator.Database.Compatibility
                                 FormatClass(table, namespaces, type, parameters, p, column);
 
                             // restore the parameter namespaces
-                            namespaces = namespaces.Replace("_" + p.Name, "");
-                            // The prefix is restored by text replacement, which also removes other
-                            // occurrences of the name.
-                            namespaces = namespaces.Replace(p.Name, "");
+                            // The prefix is restored to the value it had before this property.
+                            namespaces = previousNamespaces;
                         }
                         else
                         {
@@ -392,7 +391,7 @@ namespace Evvizo.Summit.Generator.Database.Compatibility
             foreach (Type type in tipos)
             {
                 // Only direct subclasses of the older Entity base type are generated.
-                if (type.BaseType.ToString() == "Evvizo.Framework.Persistencia.Entity")
+                if (type.BaseType != null && type.BaseType.ToString() == "Evvizo.Framework.Persistencia.Entity")
                 {
                     sql.Append(LineSeparator);
                     sql.Append("-- Entity: [" + type.Name + "]\n");
