@@ -59,9 +59,9 @@ namespace Evvizo.Summit.Generator.Database.Compatibility
 				// once every referenced table exists.
 				ForeignKey.Append("ALTER TABLE [" + MetaDeprecated.GetTable(type) + "]");
 				ForeignKey.Append("\n");
-				// The constraint column is FKName, which must match the "Id"+property column
-				// emitted above for the script to run.
-				ForeignKey.Append("ADD CONSTRAINT [FK_" + MetaDeprecated.GetTable(p.PropertyType) + "_" + MetaDeprecated.GetTable(type) + "_" + ca.FKName + "] FOREIGN KEY (" + ca.FKName + ")");
+				// The constraint column is the "Id"+property column
+				// emitted above, so the script can run.
+				ForeignKey.Append("ADD CONSTRAINT [FK_" + MetaDeprecated.GetTable(p.PropertyType) + "_" + MetaDeprecated.GetTable(type) + "_" + ca.FKName + "] FOREIGN KEY ([Id" + p.Name + "])");
 				ForeignKey.Append("\n");
 				ForeignKey.Append("REFERENCES [" + MetaDeprecated.GetTable(p.PropertyType) + "] ([" + MetaDeprecated.GetIdentity(p.PropertyType).Name + "])");
 				ForeignKey.Append("\n");
