@@ -56,7 +56,7 @@ namespace Evvizo.Summit.Installer.BusinessLogic.BusinessObjects.Operations
         public void UpdateAppSettingEnvironment(string exePath, string database, string entorno)
         {
              // An empty result means no matching entry, so nothing is written.
-             string environment = ExistEnvironment(exePath, database, entorno);
+             string environment = FindEnvironmentKey(exePath, entorno);
              if (environment != string.Empty)
              {
                  Configuration w_config = ConfigurationManager.OpenExeConfiguration(exePath);
@@ -66,6 +66,19 @@ namespace Evvizo.Summit.Installer.BusinessLogic.BusinessObjects.Operations
                  w_config.AppSettings.Settings[environment].Value = string.Format("{0}|{1}|{2}", entorno.Substring(0, 3), entorno, database);
                  w_config.Save();
              }
+        }
+
+        private string FindEnvironmentKey(string exePath, string entorno)
+        {
+            Configuration w_config = ConfigurationManager.OpenExeConfiguration(exePath);
+            int value = int.Parse(w_config.AppSettings.Settings["EntornosInstalados"].Value.ToString());
+            for (int i = 1; i <= value; i++)
+            {
+                KeyValueConfigurationElement element = w_config.AppSettings.Settings[string.Format("Entorno_{0}", i)];
+                if (element != null && element.Value.Split('|').Length > 1 && element.Value.Split('|')[1] == entorno)
+                    return element.Key;
+            }
+            return string.Empty;
         }
 
         #endregion
