@@ -36,7 +36,7 @@ namespace DALRITRO.eWedding.BusinessLogic.Mail
             smtp.Credentials = new NetworkCredential("remitente@example.com", "*******");
             try
             {
-                // Any exception from sending is swallowed, so the caller cannot tell whether the
+                // Any exception from sending is passed on, so the caller can tell whether the
                 // mail went out.
                 smtp.Send(mail);
 
@@ -44,6 +44,7 @@ namespace DALRITRO.eWedding.BusinessLogic.Mail
 
             catch (Exception)
             {
+                throw;
             }
         }
     }
