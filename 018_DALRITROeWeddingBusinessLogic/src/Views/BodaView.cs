@@ -236,7 +236,8 @@ public class BodaView : AbstractView {
       // case every record matches and nothing is removed above.
       for (int i = 0; i < Contrataciones.Count; i++) {
           ContratacionView aView = Contrataciones[i];
-          if (aView.Id == 0) _boda.Contrataciones.Add(aView.MapToEntity());
+          ContratacionEntity nueva = aView.MapToEntity();
+          if (aView.Id == 0 && !_boda.Contrataciones.Exists(delegate(ContratacionEntity e) { return ReferenceEquals(e, nueva); })) _boda.Contrataciones.Add(nueva);
       }
 		//Consultas
 		for(int i=0; i<_boda.Consultas.Count; i++) {
@@ -255,7 +256,7 @@ public class BodaView : AbstractView {
       }
       for (int i = 0; i < Consultas.Count; i++) {
           ConsultaView aView = Consultas[i];
-          if (aView.Id == 0) _boda.Consultas.Add(aView.MapToEntity());
+          if (aView.Id == 0 && !_boda.Consultas.Contains(aView.MapToEntity())) _boda.Consultas.Add(aView.MapToEntity());
       }
 		//Actividades
 		for(int i=0; i<_boda.Actividades.Count; i++) {
@@ -274,7 +275,7 @@ public class BodaView : AbstractView {
       }
       for (int i = 0; i < Actividades.Count; i++) {
           ActividadView aView = Actividades[i];
-          if (aView.Id == 0) _boda.Actividades.Add(aView.MapToEntity());
+          if (aView.Id == 0 && !_boda.Actividades.Contains(aView.MapToEntity())) _boda.Actividades.Add(aView.MapToEntity());
       }
 		//Invitados
 		for(int i=0; i<_boda.Invitados.Count; i++) {
@@ -293,7 +294,7 @@ public class BodaView : AbstractView {
       }
       for (int i = 0; i < Invitados.Count; i++) {
           InvitadoView aView = Invitados[i];
-          if (aView.Id == 0) _boda.Invitados.Add(aView.MapToEntity());
+          if (aView.Id == 0 && !_boda.Invitados.Contains(aView.MapToEntity())) _boda.Invitados.Add(aView.MapToEntity());
       }
 		//Fotos
 		for(int i=0; i<_boda.Fotos.Count; i++) {
@@ -312,7 +313,7 @@ public class BodaView : AbstractView {
       }
       for (int i = 0; i < Fotos.Count; i++) {
           FotoBodaView aView = Fotos[i];
-          if (aView.Id == 0) _boda.Fotos.Add(aView.MapToEntity());
+          if (aView.Id == 0 && !_boda.Fotos.Contains(aView.MapToEntity())) _boda.Fotos.Add(aView.MapToEntity());
       }
 	}
 }
