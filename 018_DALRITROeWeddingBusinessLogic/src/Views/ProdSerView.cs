@@ -327,7 +327,11 @@ namespace DALRITRO.eWedding.BusinessLogic.Views
 				ProdSerLocView Localidad = Localidades[i];
 				// New localidades are indicated by id 0
 				if (Localidad.Id == 0)
-					_prodSer.Localidades.Add(Localidad.MapToEntity());
+				{
+					ProdSerLocEntity nuevaLocalidad = Localidad.MapToEntity();
+					if (!_prodSer.Localidades.Exists(e => ReferenceEquals(e, nuevaLocalidad)))
+						_prodSer.Localidades.Add(nuevaLocalidad);
+				}
 			}
 			// Checks each original foto was deleted
 			for (int i = 0; i < _prodSer.Fotos.Count; i++)
@@ -364,7 +368,7 @@ namespace DALRITRO.eWedding.BusinessLogic.Views
 			{
 				FotoView foto = Fotos[i];
 				// New fotos are indicated by id 0
-				if (foto.Id == 0)
+				if (foto.Id == 0 && !_prodSer.Fotos.Contains(foto.MapToEntity()))
 					_prodSer.Fotos.Add(foto.MapToEntity());
 			}
 			// Checks each original caracteristica was deleted
@@ -402,7 +406,7 @@ namespace DALRITRO.eWedding.BusinessLogic.Views
 			{
 				CaracteristicaView caracteristica = Caracteristicas[i];
 				// New caracteristicas are indicated by id 0
-				if (caracteristica.Id == 0)
+				if (caracteristica.Id == 0 && !_prodSer.Caracteristicas.Contains(caracteristica.MapToEntity()))
 					_prodSer.Caracteristicas.Add(caracteristica.MapToEntity());
 			}
 		}
