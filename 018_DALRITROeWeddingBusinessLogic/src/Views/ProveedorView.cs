@@ -237,7 +237,8 @@ namespace DALRITRO.eWedding.BusinessLogic.Views
 		}
 		/// <summary>
 		/// Makes each entity list match its view list: entities with no view of the same Id are
-		/// removed, then views with Id 0 are appended as new entities. Views with a non-zero Id
+		/// removed (unsaved entities with Id 0 too), then views with
+		/// Id 0 are appended as new entities. Views with a non-zero Id
 		/// that has no entity are not added. Both lists must be non-null.
 		/// </summary>
 		public override void SynchronizeCollections()
@@ -251,7 +252,8 @@ namespace DALRITRO.eWedding.BusinessLogic.Views
 				// built yet.
 				foreach (ProdSerView view in this.Servicios)
 				{
-					if (entity.Id == view.Id)
+					// Unsaved entities (Id 0) are not matched; the loop below appends them again.
+					if (entity.Id != 0 && entity.Id == view.Id)
 					{
 						existe = true;
 						break;
@@ -279,7 +281,7 @@ namespace DALRITRO.eWedding.BusinessLogic.Views
 				bool existe = false;
 				foreach (ProdSerView view in this.ProdServicios)
 				{
-					if (entity.Id == view.Id)
+					if (entity.Id != 0 && entity.Id == view.Id)
 					{
 						existe = true;
 						break;
