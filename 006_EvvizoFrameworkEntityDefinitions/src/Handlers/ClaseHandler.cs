@@ -46,7 +46,7 @@ namespace Evvizo.Framework.EntityDefinitions.Handlers
         public static List<ClaseView> FindBy(List<ViewFilter> filters, List<ViewFieldOrder> orderList)
         {
             List<ClaseView> views = new List<ClaseView>();
-            var list = ClaseEntity.FindBy(Filter.MapViewFiltersToEntityFilters(filters));
+            var list = ClaseEntity.FindBy(Filter.MapViewFiltersToEntityFilters(filters), Order.MapViewOrderFieldsToFieldOrders(orderList));
             foreach (var entity in list) views.Add(new ClaseView(entity));
             
             return views;

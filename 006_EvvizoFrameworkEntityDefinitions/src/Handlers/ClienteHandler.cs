@@ -46,7 +46,7 @@ namespace Evvizo.Framework.EntityDefinitions.Handlers
         public static List<ClienteView> FindBy(List<ViewFilter> filters, List<ViewFieldOrder> orderList)
         {
             List<ClienteView> views = new List<ClienteView>();
-            var list = ClienteEntity.FindBy(Filter.MapViewFiltersToEntityFilters(filters));
+            var list = ClienteEntity.FindBy(Filter.MapViewFiltersToEntityFilters(filters), Order.MapViewOrderFieldsToFieldOrders(orderList));
             foreach (var entity in list) views.Add(new ClienteView(entity));
             
             return views;
