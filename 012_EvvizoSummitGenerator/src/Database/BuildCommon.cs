@@ -179,11 +179,10 @@ namespace Evvizo.Summit.Generator.Database
 			switch (columnAttribute.DBType)
 			{
 				case DbType.String:
-					// Lengths above 4001 become "(max)", e.g. 5000 gives "(max)" and 4001 gives
-					// "(4001)".
+					// Lengths above 4000 become "(max)", e.g. 5000 gives "(max)".
 					if (columnAttribute.FixedLength && columnAttribute.Length != 0)  // es VarChar
 					{
-						if (columnAttribute.Length > 4001)
+						if (columnAttribute.Length > 4000)
 							dbLength = "(max)";
 						else
 							dbLength = "(" + columnAttribute.Length.ToString() + ")";
