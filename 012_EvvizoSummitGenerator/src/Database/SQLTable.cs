@@ -77,7 +77,7 @@ namespace Evvizo.Summit.Generator.Database
                 ForeignKey.Append("\n");
                 // The constraint name joins referenced table, owning table and FKName, e.g.
                 // FK_Cliente_Pedido_IdCliente; it must stay unique across the database.
-                ForeignKey.Append("ADD CONSTRAINT [FK_" + Meta.GetTable(p.PropertyType) + "_" + Meta.GetTable(type) + "_" + ca.FKName + "] FOREIGN KEY (" + ca.FKName + ")");
+                ForeignKey.Append("ADD CONSTRAINT [FK_" + Meta.GetTable(p.PropertyType) + "_" + Meta.GetTable(type) + "_" + ca.FKName + "] FOREIGN KEY ([Id" + p.Name + "])");
                 ForeignKey.Append("\n");
                 ForeignKey.Append("REFERENCES [" + Meta.GetTable(p.PropertyType) + "] ([" + Meta.GetIdentity(p.PropertyType).Name + "])");
                 ForeignKey.Append("\n");
