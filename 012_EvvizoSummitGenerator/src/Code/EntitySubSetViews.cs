@@ -76,9 +76,8 @@ namespace Evvizo.Summit.Generator.Code
             texto.Append("\t\tpublic static List<" + infoEntidad.NombreEntidad + "> FindAll(List<FieldOrder> orderList)\r\n");
             texto.Append(FCommmon.TAB_ABREPAR_SL);
             texto.Append("\t\t\t" + infoEntidad.NombreEntidad + " unaEntidad = new " + infoEntidad.NombreEntidad + "();\r\n");
-            // orderList is accepted but not passed on; the call only receives the
-            // "<TypeName>_FindAll" procedure name.
-            texto.Append("\t\t\tList<object> lista = unaEntidad.ViewProtectedFindAll(unaEntidad.GetType().Name + " + COMILLAS + "_FindAll" + COMILLAS + ");\r\n");
+            // FindAll calls "<TypeName>_FindAll" when no orderList is given; otherwise it goes through "<TypeName>_FindBy" with no filters and the orderList.
+            texto.Append("\t\t\tList<object> lista = orderList == null ? unaEntidad.ViewProtectedFindAll(unaEntidad.GetType().Name + " + COMILLAS + "_FindAll" + COMILLAS + ") : unaEntidad.ViewProtectedFindBy(unaEntidad.GetType().Name + " + COMILLAS + "_FindBy" + COMILLAS + ", new List<EntityFilter>(), orderList);\r\n");
             texto.Append("\t\t\tList<" + infoEntidad.NombreEntidad + "> listaNueva = new List<" + infoEntidad.NombreEntidad + ">();\r\n\r\n");
             texto.Append("\t\t\tforeach (object obj in lista)\r\n");
             texto.Append("\t\t\t\tlistaNueva.Add((" + infoEntidad.NombreEntidad + ")obj);\r\n\r\n");
