@@ -103,8 +103,10 @@ namespace Evvizo.Tests
         {
             ProyectoView proyecto = NewProyecto(NewCliente(Unique("c")), Unique("p"), DateTime.Now);
             ClaseView clase = new ClaseView { Nombre = "Factura", Proyecto = proyecto, FechaEdicion = DateTime.Now };
-            foreach (string nombre in new[] { "Id", "Numero" })
+            foreach (string nombre in new[] { "Id", "Numero", "Total" })
                 clase.Atributos.Add(new AtributoView { Nombre = nombre, TipoBD = "System.Data.DbType.Int64", Alcance = "public", Clase = clase });
+            AbstractHandler.Persist(clase);
+            clase.Atributos.RemoveAll(a => a.Nombre == "Total");
             AbstractHandler.Persist(clase);
 
             ClaseView leida = ClaseHandler.FindById(clase.Id);
@@ -114,6 +116,19 @@ namespace Evvizo.Tests
             AbstractHandler.Persist(leida);
 
             Assert.Equal("Id", Assert.Single(ClaseHandler.FindById(clase.Id).Atributos).Nombre);
+        }
+
+        [Fact]
+        public void AProjectRefusedForWantOfItsClientIsSavedOnceTheClientIsSet()
+        {
+            ClienteView cliente = NewCliente(Unique("c"));
+            ProyectoView proyecto = new ProyectoView { Nombre = Unique("p"), FechaCreacion = DateTime.Now, Path = "/tmp" };
+            Assert.ThrowsAny<Exception>(() => AbstractHandler.Persist(proyecto));
+
+            proyecto.Cliente = ClienteHandler.FindById(cliente.Id);
+            AbstractHandler.Persist(proyecto);
+
+            Assert.Equal(proyecto.Nombre, ProyectoHandler.FindById(proyecto.Id).Nombre);
         }
 
         [Fact]
