@@ -96,6 +96,7 @@ namespace Evvizo.Tests
         [Fact]
         public void TheMailReachesTheSmtpServerOfTheSettings()
         {
+            Assert.Throws<System.Net.Mail.SmtpException>(() => EMail.MandarMail("marta@invitados.example", "Boda de Ana y Luis", "Te esperamos."));
             string recibido = LocalSmtp.Receive(() => EMail.MandarMail("marta@invitados.example", "Boda de Ana y Luis", "Te esperamos."));
             Assert.Contains("Subject: Boda de Ana y Luis", recibido);
             Assert.Contains("To: marta@invitados.example", recibido);
