@@ -178,7 +178,8 @@ namespace Evvizo.Summit.Generator.Code
             sql.Append("\t\t\tthis." + nombreVarEntity + " = new " + datosEntidad.NombreEntidad + "();\r\n\r\n");
 
             // A foreign-key attribute that is also a reference entity gets two assignments, the
-            // second one winning.
+            // second one winning. Related views are built with (false), so only one level of them
+            // is created and circular references cannot recurse.
             sql.Append("\t\t\tif (createRelatedViews)\r\n\r\n");
             sql.Append("\t\t\t{\r\n\r\n");
 
@@ -186,11 +187,11 @@ namespace Evvizo.Summit.Generator.Code
             {
                 if (atributo.EsFK)
                 {
-                    sql.Append("\t\t\t\tthis." + atributo.Nombre + " = new " + atributo.NombreViewFK + "(true);\r\n\r\n");
+                    sql.Append("\t\t\t\tthis." + atributo.Nombre + " = new " + atributo.NombreViewFK + "(false);\r\n\r\n");
                 }
                 if ((atributo.EsEntidadReferencia.HasValue) && (atributo.EsEntidadReferencia.Value))
                 {
-                    sql.Append("\t\t\t\tthis." + atributo.Nombre + " = new " + atributo.NombreViewER + "(true);\r\n\r\n");
+                    sql.Append("\t\t\t\tthis." + atributo.Nombre + " = new " + atributo.NombreViewER + "(false);\r\n\r\n");
                 }
             }
 
