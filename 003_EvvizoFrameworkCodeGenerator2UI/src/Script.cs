@@ -33,7 +33,7 @@ namespace Evvizo.Framework.CodeGenerator2.UI
                 foreach (Type type in this._assembly.GetTypes())
                 {
                     nsType = type;
-                    if (nsType.BaseType.ToString() == "Evvizo.Framework.Persistencia.Entity")
+                    if (nsType.BaseType != null && nsType.BaseType.ToString() == "Evvizo.Framework.Persistencia.Entity")
                         this.clbTypes.Items.Add(type.FullName);
 
                 }

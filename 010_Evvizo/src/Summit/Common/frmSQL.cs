@@ -107,7 +107,9 @@ namespace Evvizo.Summit.Common {
                     type = item;
                     // Matching is on the full name of the direct base type only, so a class that
                     // derives through an intermediate class is not listed. Comparing strings means
-                    // this code needs no reference to those base types.
+                    // this code needs no reference to those base types. A type with no base type,
+                    // such as an interface, is skipped.
+                    if (type.BaseType == null) continue;
                     if (type.BaseType.ToString() == "Evvizo.Framework.Persistencia.Entity")
                        clbTypes.Items.Add(type.FullName);
                     else if (type.BaseType.ToString() == "Evvizo.Framework.Persistencia.BasicView")
