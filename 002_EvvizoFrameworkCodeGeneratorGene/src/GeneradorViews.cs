@@ -228,8 +228,8 @@ namespace Evvizo.Framework.CodeGenerator.Generador
 					codigo.Append("\t\t\tfor (int i = 0; i < this." + unAtributo.Nombre + ".Count; i++)\r\n");
 					codigo.Append("\t\t\t{\r\n");
 					codigo.Append("\t\t\t\t" + unAtributo.NombreViewColeccion + " aView = this." + unAtributo.Nombre + "[i];\r\n\r\n");
-					// An identity of 0 marks a view not yet saved; only those are added.
-					codigo.Append("\t\t\t\tif (aView." + campoIdentidad + " == 0)\r\n");
+					// An identity of 0 marks a view not yet saved; only those are added, once.
+					codigo.Append("\t\t\t\tif (aView." + campoIdentidad + " == 0 && !this." + nombreVarEntity + "." + unAtributo.Nombre + ".Contains(aView.MapToEntity()))\r\n");
 					codigo.Append("\t\t\t\t\tthis." + nombreVarEntity + "." + unAtributo.Nombre + ".Add(aView.MapToEntity());\r\n");
 					codigo.Append("\t\t\t}\r\n");
 				}

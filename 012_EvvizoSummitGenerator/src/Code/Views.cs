@@ -253,8 +253,8 @@ namespace Evvizo.Summit.Generator.Code
                     sql.Append("\t\t\t{\r\n");
                     sql.Append("\t\t\t\t" + atributo.NombreViewColeccion + " aView = this." + atributo.Nombre + "[i];\r\n\r\n");
                     // An identity of 0 marks an item not yet stored; items already stored that are
-                    // new to this list are not added.
-                    sql.Append("\t\t\t\tif (aView." + campoIdentidad + " == 0)\r\n");
+                    // new to this list are not added, nor is an entity already in the entity list.
+                    sql.Append("\t\t\t\tif (aView." + campoIdentidad + " == 0 && !this." + nombreVarEntity + "." + atributo.Nombre + ".Contains(aView.MapToEntity()))\r\n");
                     sql.Append("\t\t\t\t\tthis." + nombreVarEntity + "." + atributo.Nombre + ".Add(aView.MapToEntity());\r\n");
                     sql.Append("\t\t\t}\r\n");
                 }
