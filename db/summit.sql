@@ -1,7 +1,7 @@
 -- Summit's database for MariaDB: the tables of Evvizo.Summit.Data.Entities and the stored
 -- procedures the persistence framework calls (f_<Table>_New/_Update/_Delete/_FindAll/_FindById/
 -- _FindBy/_FindByRange), with the names, parameters and result columns that
--- 012_EvvizoSummitGenerator/src/Database/BuildSQLStoredProcedure.cs writes for SQL Server.
+-- Evvizo.Summit.Generator/src/Database/BuildSQLStoredProcedure.cs writes for SQL Server.
 -- Loading it again keeps the rows and replaces the procedures.
 
 CREATE TABLE IF NOT EXISTS `Cliente` (
