@@ -31,7 +31,7 @@ namespace Evvizo.Tests
             string carpeta = Path.Combine(Path.GetTempPath(), "evvizo-install-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(carpeta);
             string exe = Path.Combine(carpeta, "Evvizo.Summit.ClientSide.exe");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../Evvizo/src/Summit/ClientSide/App.config"), exe + ".config");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../Evvizo.Summit.ClientSide/App.config"), exe + ".config");
             File.WriteAllText(exe, "");
 
             ConfigManager manager = new ConfigManager();
