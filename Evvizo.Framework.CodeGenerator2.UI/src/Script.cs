@@ -28,12 +28,9 @@ namespace Evvizo.Framework.CodeGenerator2.UI
                 // follow that order.
                 this.clbTypes.Sorted = true;
 
-                Type nsType;
-
                 foreach (Type type in this._assembly.GetTypes())
                 {
-                    nsType = type;
-                    if (nsType.BaseType != null && nsType.BaseType.ToString() == "Evvizo.Framework.Persistencia.Entity")
+                    if (type.BaseType != null && type.BaseType.ToString() == "Evvizo.Framework.Persistencia.Entity")
                         this.clbTypes.Items.Add(type.FullName);
 
                 }

@@ -101,10 +101,8 @@ namespace Evvizo.Summit.Common {
                 // Items are listed alphabetically by full type name.
                 clbTypes.Sorted = true;
 
-                Type type;
-                foreach (Type item in _assembly.GetTypes())
+                foreach (Type type in _assembly.GetTypes())
                 {
-                    type = item;
                     // Matching is on the full name of the direct base type only, so a class that
                     // derives through an intermediate class is not listed. Comparing strings means
                     // this code needs no reference to those base types. A type with no base type,

@@ -34,18 +34,9 @@ namespace DALRITRO.eWedding.BusinessLogic.Mail
             smtp.EnableSsl = bool.Parse(ConfigurationManager.AppSettings["SmtpSsl"]);
             smtp.DeliveryMethod = SmtpDeliveryMethod.Network;
             smtp.Credentials = new NetworkCredential("remitente@example.com", "*******");
-            try
-            {
-                // Any exception from sending is passed on, so the caller can tell whether the
-                // mail went out.
-                smtp.Send(mail);
-
-            }
-
-            catch (Exception)
-            {
-                throw;
-            }
+            // Any exception from sending is passed on, so the caller can tell whether the mail
+            // went out.
+            smtp.Send(mail);
         }
     }
 }
