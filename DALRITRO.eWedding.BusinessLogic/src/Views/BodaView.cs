@@ -236,8 +236,7 @@ public class BodaView : AbstractView {
       // case every record matches and nothing is removed above.
       for (int i = 0; i < Contrataciones.Count; i++) {
           ContratacionView aView = Contrataciones[i];
-          ContratacionEntity nueva = aView.MapToEntity();
-          if (aView.Id == 0 && !_boda.Contrataciones.Exists(delegate(ContratacionEntity e) { return ReferenceEquals(e, nueva); })) _boda.Contrataciones.Add(nueva);
+          if (aView.Id == 0 && !_boda.Contrataciones.Contains(aView.MapToEntity())) _boda.Contrataciones.Add(aView.MapToEntity());
       }
 		//Consultas
 		for(int i=0; i<_boda.Consultas.Count; i++) {

@@ -326,12 +326,8 @@ namespace DALRITRO.eWedding.BusinessLogic.Views
 			{
 				ProdSerLocView Localidad = Localidades[i];
 				// New localidades are indicated by id 0
-				if (Localidad.Id == 0)
-				{
-					ProdSerLocEntity nuevaLocalidad = Localidad.MapToEntity();
-					if (!_prodSer.Localidades.Exists(e => ReferenceEquals(e, nuevaLocalidad)))
-						_prodSer.Localidades.Add(nuevaLocalidad);
-				}
+				if (Localidad.Id == 0 && !_prodSer.Localidades.Contains(Localidad.MapToEntity()))
+					_prodSer.Localidades.Add(Localidad.MapToEntity());
 			}
 			// Checks each original foto was deleted
 			for (int i = 0; i < _prodSer.Fotos.Count; i++)

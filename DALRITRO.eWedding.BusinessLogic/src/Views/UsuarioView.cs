@@ -216,7 +216,7 @@ public class UsuarioView : AbstractView {
       // added nor kept as a record.
       for (int i = 0; i < Amigos.Count; i++) {
           ContactoView aView = Amigos[i];
-          if (aView.Id == 0 && !_usuario.Amigos.Exists(e => ReferenceEquals(e, aView.MapToEntity()))) _usuario.Amigos.Add(aView.MapToEntity());
+          if (aView.Id == 0 && !_usuario.Amigos.Contains(aView.MapToEntity())) _usuario.Amigos.Add(aView.MapToEntity());
       }
 	}
 }

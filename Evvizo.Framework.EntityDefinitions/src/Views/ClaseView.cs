@@ -240,11 +240,7 @@ namespace Evvizo.Framework.EntityDefinitions.Views
       foreach ( Evvizo.Framework.EntityDefinitions.Views.AtributoView v in Atributos )
       {
         // Only views with Id 0 are new; one already in the entity list is not added again.
-        if ( v.Id == 0 )
-        {
-          Evvizo.Framework.EntityDefinitions.Entitys.AtributoEntity nueva = v.MapToEntity();
-          if ( ! _clase.Atributos.Exists( delegate( Evvizo.Framework.EntityDefinitions.Entitys.AtributoEntity e ) { return Object.ReferenceEquals( e, nueva ); } ) ) _clase.Atributos.Add( nueva );
-        }
+        if ( v.Id == 0 && ! _clase.Atributos.Contains( v.MapToEntity() ) ) _clase.Atributos.Add( v.MapToEntity() );
       }
     }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 using Evvizo.Framework.BusinessLogic;
 using Evvizo.Framework.BusinessLogic.Views;
@@ -163,9 +162,8 @@ namespace Evvizo.Framework.EntityDefinitions.Views
 
       for (var j = 0; j < Proyectos.Count; j++) {
         var itemView = Proyectos[j];
-        var itemEntity = itemView.MapToEntity();
-        if (itemView.Id == 0 && !_cliente.Proyectos.Any(e => ReferenceEquals(e, itemEntity)))
-          _cliente.Proyectos.Add(itemEntity);
+        if (itemView.Id == 0 && !_cliente.Proyectos.Contains(itemView.MapToEntity()))
+          _cliente.Proyectos.Add(itemView.MapToEntity());
       }
     }
     #endregion // Synchronize Collections

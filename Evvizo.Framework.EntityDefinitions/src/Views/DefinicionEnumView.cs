@@ -143,9 +143,8 @@ namespace Evvizo.Framework.EntityDefinitions.Views
                 ValorEnumView view = Valores[i];
                 // Id 0 marks a value never stored; stored values already sit in the entity list
                 // and would otherwise be added twice.
-                ValorEnumEntity nuevo = view.MapToEntity();
-                if (view.Id == 0 && !_definicionEnum.Valores.Exists(e => ReferenceEquals(e, nuevo))) //crear este solo si nunca se guardo en la bd, aparecera con este nro.
-                    _definicionEnum.Valores.Add( nuevo );
+                if (view.Id == 0 && !_definicionEnum.Valores.Contains(view.MapToEntity())) //crear este solo si nunca se guardo en la bd, aparecera con este nro.
+                    _definicionEnum.Valores.Add( view.MapToEntity() );
             }
         }
 

@@ -213,17 +213,9 @@ namespace Evvizo.Framework.EntityDefinitions.Views
         var itemView = Clases[j];
         // Id zero marks a child not yet stored; children with other ids are kept or dropped only
         // by the first loop.
-        if (itemView.Id == 0 && !ContainsClase(itemView.MapToEntity()))
+        if (itemView.Id == 0 && !_proyecto.Clases.Contains(itemView.MapToEntity()))
           _proyecto.Clases.Add(itemView.MapToEntity());
       }
-    }
-
-    private bool ContainsClase(ClaseEntity entidad) {
-      foreach (var item in _proyecto.Clases) {
-        if (ReferenceEquals(item, entidad))
-          return true;
-      }
-      return false;
     }
     #endregion // Synchronize Collections
   }

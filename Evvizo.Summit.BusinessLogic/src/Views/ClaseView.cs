@@ -428,7 +428,7 @@ namespace Evvizo.Summit.BusinessLogic.Views
                 // have no stored record yet. Continuing
                 // the example, [5] becomes [5, new]. Views with a nonzero Id that are missing from
                 // the entity list are not added.
-                if (view.Id == 0 && !_cClase.Atributos.Exists(e => ReferenceEquals(e, view.MapToEntity())))
+                if (view.Id == 0 && !_cClase.Atributos.Contains(view.MapToEntity()))
                     _cClase.Atributos.Add(view.MapToEntity());
             }
 

@@ -207,9 +207,8 @@ namespace Evvizo.Summit.BusinessLogic.Views
 
                 // Only unsaved views, those with Id 0, are appended. The example becomes [4, new].
                 // Views with a nonzero Id that are absent from the entity list are not added.
-                ProyectoEntity nueva = view.MapToEntity();
-                if (view.Id == 0 && !_cCliente.Proyectos.Exists(e => ReferenceEquals(e, nueva)))
-                    _cCliente.Proyectos.Add(nueva);
+                if (view.Id == 0 && !_cCliente.Proyectos.Contains(view.MapToEntity()))
+                    _cCliente.Proyectos.Add(view.MapToEntity());
             }
 
         }

@@ -200,9 +200,8 @@ namespace Evvizo.Summit.BusinessLogic.Views
             for (int i = 0; i < Valores.Count; i++)
             {
                 ValoresEnumView propiedadVista = Valores[i];
-                ValoresEnumEntity entidadVista = propiedadVista.MapToEntity();
-                if (propiedadVista.Id == 0 && !_dDefinicionEnum.Valores.Exists(e => ReferenceEquals(e, entidadVista)))
-                    _dDefinicionEnum.Valores.Add(entidadVista);
+                if (propiedadVista.Id == 0 && !_dDefinicionEnum.Valores.Contains(propiedadVista.MapToEntity()))
+                    _dDefinicionEnum.Valores.Add(propiedadVista.MapToEntity());
             }
             #endregion
         }

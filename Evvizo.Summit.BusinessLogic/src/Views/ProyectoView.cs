@@ -219,9 +219,8 @@ namespace Evvizo.Summit.BusinessLogic.Views
             for (int i = 0; i < Clases.Count; i++)
             {
                 ClaseView propiedadVista = Clases[i];
-                ClaseEntity entidadVista = propiedadVista.MapToEntity();
-                if (propiedadVista.Id == 0 && !_pProyecto.Clases.Exists(e => object.ReferenceEquals(e, entidadVista)))
-                    _pProyecto.Clases.Add(entidadVista);
+                if (propiedadVista.Id == 0 && !_pProyecto.Clases.Contains(propiedadVista.MapToEntity()))
+                    _pProyecto.Clases.Add(propiedadVista.MapToEntity());
             }
             #endregion
         }
