@@ -330,19 +330,17 @@ namespace Evvizo.Framework.Persistencia
                     // update with no changes writes nothing.
                     IsModified = false;
                     IsLoaded = true;
-                    EnPersistencia = false;
                 }
                 else
                 {
-                    // The flag is cleared before throwing so a later attempt to save this entity
-                    // is not silently skipped.
-                    EnPersistencia = false;
                     throw new LogicalKeyViolationException(
                     "Logical Key already existed when tried to insert", this);
                 }
                 }
                 finally
                 {
+                    // Released on every path, an exception included, so a later save of this
+                    // entity is not silently skipped.
                     EnPersistencia = false;
                 }
             }
@@ -465,17 +463,15 @@ namespace Evvizo.Framework.Persistencia
                     }
                     else
                     {
-                        EnPersistencia = false;
                         throw new LogicalKeyViolationException(
                         "Logical Key already existed when tried to insert", this);
                     }
                 }
-                // Reached on both the modified and the unmodified path, so the guard is always
-                // released when no exception escapes.
-                EnPersistencia = false;
                 }
                 finally
                 {
+                    // Released on every path, an exception included, so a later save of this
+                    // entity is not silently skipped.
                     EnPersistencia = false;
                 }
             }
