@@ -75,7 +75,9 @@ namespace Evvizo.Summit.Installer.BusinessLogic.BusinessObjects.Operations
             for (int i = 1; i <= value; i++)
             {
                 KeyValueConfigurationElement element = w_config.AppSettings.Settings[string.Format("Entorno_{0}", i)];
-                if (element != null && element.Value.Split('|').Length > 1 && element.Value.Split('|')[1] == entorno)
+                if (element == null) continue;
+                string[] partes = element.Value.Split('|');
+                if (partes.Length > 1 && partes[1] == entorno)
                     return element.Key;
             }
             return string.Empty;

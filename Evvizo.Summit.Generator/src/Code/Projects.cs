@@ -182,7 +182,10 @@ namespace Evvizo.Summit.Generator.Code
             foreach (string currentDir in dirs)
             {
                 if (tipoProyecto == ".BusinessLogic")
-                    files = Directory.GetDirectories(currentDir).Length > 0 ? Directory.GetFiles(Directory.GetDirectories(currentDir)[0]) : new string[0];
+                {
+                    string[] nestedDirs = Directory.GetDirectories(currentDir);
+                    files = nestedDirs.Length > 0 ? Directory.GetFiles(nestedDirs[0]) : new string[0];
+                }
                 else
                     files = Directory.GetFiles(currentDir);
 
