@@ -132,6 +132,21 @@ namespace Evvizo.Tests
         }
 
         [Fact]
+        public void AClassRefusedAtItsUnnamedAttributeIsSavedWholeOnceTheAttributeIsNamed()
+        {
+            ProyectoView proyecto = NewProyecto(NewCliente(Unique("c")), Unique("p"), DateTime.Now);
+            ClaseView clase = new ClaseView { Nombre = "Factura", Proyecto = proyecto, FechaEdicion = DateTime.Now };
+            foreach (string nombre in new[] { "Id", null })
+                clase.Atributos.Add(new AtributoView { Nombre = nombre, TipoBD = "System.Data.DbType.Int64", Alcance = "public", Clase = clase });
+            Assert.ThrowsAny<Exception>(() => AbstractHandler.Persist(clase));
+
+            clase.Atributos[1].Nombre = "Total";
+            AbstractHandler.Persist(clase);
+
+            Assert.Equal(2, ClaseHandler.FindById(clase.Id).Atributos.Count);
+        }
+
+        [Fact]
         public void InEditingModeAnUpdateWithoutABlockIsRefused()
         {
             ClienteView cliente = NewCliente(Unique("c"));

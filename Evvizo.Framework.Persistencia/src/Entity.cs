@@ -192,6 +192,7 @@ namespace Evvizo.Framework.Persistencia
                         // property name as a prefix joined by "_". Property Address holding Street
                         // gives parameter pAddress_Street, and a further level inside it gives
                         // pAddress_Inner_Street.
+                        string previousNamespaces = namespaces;
                         if(namespaces == "")namespaces = p.Name;
                         else namespaces = namespaces + "_" + p.Name;
                         // The identity may be declared inside a nested entity, so the recursion
@@ -200,10 +201,9 @@ namespace Evvizo.Framework.Persistencia
                                                 identity, p.PropertyType,
                                                 entidad,dbCommand,
                                                 currentTransaction);
-                        // Removes this property's name and its separator from the prefix before
-                        // the loop moves on to the next sibling property.
-                        namespaces = namespaces.Replace("_"+p.Name,"");
-                        namespaces = namespaces.Replace(p.Name,"");
+                        // Restores the prefix this property found before the loop moves on to
+                        // the next sibling property.
+                        namespaces = previousNamespaces;
                     } else
                     {
                         string fieldName = EntityManager.ResolveFieldName(p, attribute);
@@ -256,12 +256,12 @@ namespace Evvizo.Framework.Persistencia
                             //Recorre en profundiad para recuperar las columnas de la Entidad anidada.        
                           object entidad = type.InvokeMember(p.Name,
                                            BindingFlags.GetProperty, null,objValue,null);
+                           string previousNamespaces = namespaces;
                            if(namespaces == "")namespaces = p.Name;
                            else namespaces = namespaces + "_" + p.Name;
                           UpdateProperties(table, namespaces,p.PropertyType, entidad, dbCommand,
                                            currentTransaction);   
-                            namespaces = namespaces.Replace("_"+p.Name,"");
-                            namespaces = namespaces.Replace(p.Name,"");
+                            namespaces = previousNamespaces;
                     } else
                     {
                         // Agrega una columna de la tabla.
@@ -327,9 +327,15 @@ namespace Evvizo.Framework.Persistencia
                         }
                     }
                     // After the insert the entity counts as saved and loaded, so a following
-                    // update with no changes writes nothing.
+                    // update with no changes writes nothing, until a rollback makes it new again.
                     IsModified = false;
                     IsLoaded = true;
+                    currentTransaction.OnRollback(delegate
+                    {
+                        if (identity != null)
+                            identity.SetValue(this, Convert.ChangeType(0, identity.PropertyType), null);
+                        IsModified = true;
+                    });
                 }
                 else
                 {
@@ -460,6 +466,7 @@ namespace Evvizo.Framework.Persistencia
 
                         IsModified = false;
                         IsLoaded = true;
+                        currentTransaction.OnRollback(delegate { IsModified = true; });
                     }
                     else
                     {

@@ -158,18 +158,15 @@ namespace Evvizo.Essentials.Persistence
                                 // namespaces accumulates the path of embedded entity properties
                                 // joined by "_". For example, Address then Geo gives
                                 // "Address_Geo", so a column Lat is bound as "pAddress_Geo_Lat".
+                                string previousNamespaces = namespaces;
                                 if (namespaces == "")
                                     namespaces = property.Name;
                                 else
                                     namespaces = namespaces + "_" + property.Name;
                                 identity = InsertProperties(table, namespaces, identity, property.PropertyType, value,
                                                             dbCommand, currentTransaction);
-                                // Both Replace calls strip this segment off again after the
-                                // recursion. Because Replace removes every occurrence, a property
-                                // name that also appears earlier in the path would be removed from
-                                // there as well.
-                                namespaces = namespaces.Replace("_" + property.Name, "");
-                                namespaces = namespaces.Replace(property.Name, "");
+                                // The path this property found is restored after the recursion.
+                                namespaces = previousNamespaces;
                             }
                             else
                             {
@@ -224,13 +221,13 @@ namespace Evvizo.Essentials.Persistence
                         if (column.EntityReference)
                         {
                             object value = type.InvokeMember(property.Name, BindingFlags.GetProperty, null, objValue, null);
+                            string previousNamespaces = namespaces;
                             if (namespaces == "")
                                 namespaces = property.Name;
                             else
                                 namespaces = namespaces + "_" + property.Name;
                             UpdateProperties(table, namespaces, property.PropertyType, value, dbCommand, currentTransaction);
-                            namespaces = namespaces.Replace("_" + property.Name, "");
-                            namespaces = namespaces.Replace(property.Name, "");
+                            namespaces = previousNamespaces;
                         }
                         else
                         {
@@ -292,7 +289,7 @@ namespace Evvizo.Essentials.Persistence
                         {
                             int valueOut = (int)Conn.CurrentDB.GetParameterValue(dbCommand, "p" + identity.Name);
                             // Setting the id makes HasId true, so the next Persist call performs
-                            // an update instead of an insert.
+                            // an update instead of an insert, unless the transaction rolls back.
                             identity.SetValue(this, valueOut, null);
                         }
                         else
@@ -302,6 +299,13 @@ namespace Evvizo.Essentials.Persistence
                         }
                     IsModified = false;
                     IsLoaded = true;
+                    // A rollback undoes the row, so the entity is new and unsaved again.
+                    currentTransaction.OnRollback(delegate
+                    {
+                        if (identity != null)
+                            identity.SetValue(this, Convert.ChangeType(0, identity.PropertyType), null);
+                        IsModified = true;
+                    });
                     EnPersistencia = false;
                 }
                 else
@@ -395,6 +399,7 @@ namespace Evvizo.Essentials.Persistence
                         Conn.CurrentDB.ExecuteNonQuery(dbCommand, currentTransaction.CurrentTransaction);
                         IsModified = false;
                         IsLoaded = true;
+                        currentTransaction.OnRollback(delegate { IsModified = true; });
                     }
                     else
                     {

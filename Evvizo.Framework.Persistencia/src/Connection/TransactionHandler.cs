@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
@@ -5,13 +7,15 @@ namespace Evvizo.Framework.Persistencia.Connection
 {
     /// <summary>
     /// One connection and transaction at a time on CurrentDB; commit and rollback close the
-    /// connection.
+    /// connection. A rollback also runs what OnRollback registered, so the entities written under
+    /// the transaction are unsaved again.
     /// </summary>
     public class TransactionHandler
     {
         private Database _currentDB;
         private DbConnection _connection;
         private DbTransaction _transaction;
+        private List<Action> _undo = new List<Action>();
 
         public Database CurrentDB
         {
@@ -27,6 +31,11 @@ namespace Evvizo.Framework.Persistencia.Connection
         public DbTransaction CurrentTransaction
         {
             get { return _transaction; }
+        }
+
+        public void OnRollback(Action undo)
+        {
+            _undo.Add(undo);
         }
 
         public void BeginTransaction()
@@ -57,12 +66,15 @@ namespace Evvizo.Framework.Persistencia.Connection
             }
             finally
             {
+                foreach (Action undo in _undo)
+                    undo();
                 Close();
             }
         }
 
         private void Close()
         {
+            _undo.Clear();
             _transaction = null;
             if (_connection != null)
                 _connection.Close();
