@@ -111,7 +111,7 @@ namespace Evvizo.Framework.SQLGenerator {
       ColumnAttribute ca;
       foreach (PropertyInfo info in type.GetProperties()) {
         p = info;
-        if (PropertiesOfBasicEntity().Contains(p.Name) ||
+        if (PropertiesOfBasicEntity().Contains(p.Name) || GetColumn(p) == null ||
             GetColumn(p).CollectionReference)
           continue;
         ca = GetColumn(p);
@@ -151,7 +151,7 @@ namespace Evvizo.Framework.SQLGenerator {
       }
       foreach (PropertyInfo info in type.GetProperties()) {
         p = info;
-        if (PropertiesOfBasicEntity().Contains(p.Name) ||
+        if (PropertiesOfBasicEntity().Contains(p.Name) || GetColumn(p) == null ||
             GetColumn(p).CollectionReference)
           continue;
         // Used by the find-by conditions, where byte-array columns are left out.
@@ -165,15 +165,14 @@ namespace Evvizo.Framework.SQLGenerator {
             if (ca.EntityReference) {
               // Builds the column prefix path for nested references, e.g. "" then Address, then
               // Address_City for a reference inside Address.
+              string previousNamespaces = namespaces;
               if (namespaces == "") namespaces = p.Name; else namespaces += "_" + p.Name;
               // The four-argument overload always accepts byte arrays, so exclusion applies only
               // to the top level.
               GetProperties(table, namespaces, parameters, p.PropertyType);
               if (_formatClass != null) _formatClass(table, namespaces, type, parameters, p, ca);
-              // Undoes the prefix added above. Replace removes every occurrence, so a name that is
-              // also a substring of another path segment is stripped too.
-              namespaces = namespaces.Replace("_" + p.Name, "");
-              namespaces = namespaces.Replace(p.Name, "");
+              // Undoes the prefix added above.
+              namespaces = previousNamespaces;
             } else {
               if (_formatAttribute != null) _formatAttribute(table, namespaces, type, parameters, p, ca);
             }

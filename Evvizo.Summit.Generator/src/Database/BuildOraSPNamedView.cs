@@ -264,11 +264,14 @@ namespace Evvizo.Summit.Generator.Database
         /// <summary>
         /// For a numeric or date field an exact pX takes priority; otherwise the _Start and _End
         /// bounds give a closed, lower-only or upper-only range, or no filter at all. Start 10 with
-        /// End null matches X &gt;= 10. This callback ignores FKName.
+        /// End null matches X &gt;= 10.
         /// </summary>
         public override void eGetConditionsSP_FindByRange(string table, string namespaces, Type type, StringBuilder parameters, PropertyInfo p, ColumnAttribute ca)
         {
             string field_name = BuildCommon.ResolveFieldName(namespaces, "_", p, ca);
+            // The parameters keep the resolved name; the column is FKName for an FK, as the selects
+            // name it.
+            string column = ca.FKReference ? ca.FKName : field_name;
 
             if (BuildCommon.GetGenericDBType(ca.DBType) != null)
                 switch (BuildCommon.GetGenericDBType(ca.DBType))
@@ -276,20 +279,20 @@ namespace Evvizo.Summit.Generator.Database
                     case "NUMERIC":
                     case "DATETIME":
                         parameters.AppendLine("      ((p" + field_name + " IS NULL AND ");
-                        parameters.AppendLine("         ((p" + field_name + SufixRangeStart + " IS NOT NULL AND p" + field_name + SufixRangeEnd + " IS NOT NULL AND " + field_name + " BETWEEN p" + field_name + SufixRangeStart + " AND  p" + field_name + SufixRangeEnd + ") OR");
-                        parameters.AppendLine("          (p" + field_name + SufixRangeStart + " IS NULL AND p" + field_name + SufixRangeEnd + " IS NOT NULL AND " + field_name + " <= p" + field_name + SufixRangeEnd + ") OR");
-                        parameters.AppendLine("          (p" + field_name + SufixRangeStart + " IS NOT NULL AND p" + field_name + SufixRangeEnd + " IS NULL AND " + field_name + " >= p" + field_name + SufixRangeStart + ") OR");
+                        parameters.AppendLine("         ((p" + field_name + SufixRangeStart + " IS NOT NULL AND p" + field_name + SufixRangeEnd + " IS NOT NULL AND " + column + " BETWEEN p" + field_name + SufixRangeStart + " AND  p" + field_name + SufixRangeEnd + ") OR");
+                        parameters.AppendLine("          (p" + field_name + SufixRangeStart + " IS NULL AND p" + field_name + SufixRangeEnd + " IS NOT NULL AND " + column + " <= p" + field_name + SufixRangeEnd + ") OR");
+                        parameters.AppendLine("          (p" + field_name + SufixRangeStart + " IS NOT NULL AND p" + field_name + SufixRangeEnd + " IS NULL AND " + column + " >= p" + field_name + SufixRangeStart + ") OR");
                         parameters.AppendLine("          (p" + field_name + SufixRangeStart + " IS NULL AND p" + field_name + SufixRangeEnd + " IS NULL))) OR");
-                        parameters.AppendLine("       (p" + field_name + " IS NOT NULL AND " + field_name + " =  p" + field_name + "))");
+                        parameters.AppendLine("       (p" + field_name + " IS NOT NULL AND " + column + " =  p" + field_name + "))");
                         break;
                     case "STRING":
-                        parameters.Append("      ( p" + field_name + " IS NULL OR " + field_name + " ");
+                        parameters.Append("      ( p" + field_name + " IS NULL OR " + column + " ");
 
                         string pre_rif = "(CASE WHEN p" + field_name + SufixAddedStringParam + " = 1 THEN '' ELSE '%' END)";
                         parameters.Append("LIKE " + pre_rif + "|| p" + field_name + " ||" + pre_rif + ")");
                         break;
                     case "UNDEFINED":
-                        parameters.Append("      (p" + field_name + " IS NULL OR  " + field_name + " ");
+                        parameters.Append("      (p" + field_name + " IS NULL OR  " + column + " ");
                         parameters.Append("= p" + field_name + ")");
                         break;
                     default:

@@ -128,10 +128,9 @@ namespace Evvizo.Summit.Generator.Database
 
             foreach (Type type in tipos)
             {
-                // BaseType is null for interfaces and for System.Object, so tipos must not contain
-                // such types.
-                if (type.BaseType.ToString() == "Evvizo.Framework.Persistencia.Entity" ||
-                   type.BaseType.ToString() == "Evvizo.Framework.Persistencia.BasicView")
+                // BaseType is null for interfaces and for System.Object, which are skipped.
+                if (type.BaseType != null && (type.BaseType.ToString() == "Evvizo.Framework.Persistencia.Entity" ||
+                   type.BaseType.ToString() == "Evvizo.Framework.Persistencia.BasicView"))
                 {
                     sp.Append(LineSeparator);
                     sp.Append("-- Entity: [" + type.Name + "]\n");

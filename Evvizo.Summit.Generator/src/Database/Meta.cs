@@ -204,8 +204,7 @@ namespace Evvizo.Summit.Generator.Database
 
             foreach (PropertyInfo p in properties)
             {
-                // These skips come before GetColumn because the view and base properties may carry
-                // no ColumnAttribute, and the next check dereferences it.
+                // The view and base properties are skipped whatever their column markings say.
                 if (_PropertiesOfAView.Contains(p.Name))
                 {
                     //nao faz nada no caso de ser uma view
@@ -215,16 +214,16 @@ namespace Evvizo.Summit.Generator.Database
                 // if does not enter the class properties of basic entity
                 if (_PropertiesOfBasicEntity.Contains(p.Name)) continue;
 
-                // if the column is a "CollectionReference", do not generate it
-                if (GetColumn(p).CollectionReference)
+                // if the column is a "CollectionReference", do not generate it; a property with no
+                // single ColumnAttribute is not persisted either
+                if (GetColumn(p) == null || GetColumn(p).CollectionReference)
                     continue;
 
                 // disregards properties with byte[] type if it's not accepted
                 if (!acceptByteArray && p.PropertyType.Name.Equals("Byte[]"))
                     continue;
 
-                // Every property reaching this point is expected to have exactly one
-                // ColumnAttribute, since CollectionReference was already read from it.
+                // Every property reaching this point has exactly one ColumnAttribute.
                 column = GetColumn(p);
 
                 if (column.Persistable)
@@ -239,6 +238,7 @@ namespace Evvizo.Summit.Generator.Database
                         {
                             // recursive actions
                             // invocation update of namespaces
+                            string previousNamespaces = namespaces;
                             if (namespaces == "")
                                 namespaces = p.Name;
                             else
@@ -255,11 +255,7 @@ namespace Evvizo.Summit.Generator.Database
                                 FormatClass(table, namespaces, type, parameters, p, column);
 
                             // restore the parameter namespaces
-                            namespaces = namespaces.Replace("_" + p.Name, "");
-                            // The prefix is restored by text replacement rather than by keeping
-                            // the old value. Any other occurrence of the property name inside the
-                            // prefix is removed as well.
-                            namespaces = namespaces.Replace(p.Name, "");
+                            namespaces = previousNamespaces;
                         }
                         else
                         {
@@ -430,8 +426,8 @@ namespace Evvizo.Summit.Generator.Database
             foreach (Type type in tipos)
             {
                 // Only direct subclasses of this exact type name are generated; deeper subclasses
-                // and views are skipped. For a type with no base class, BaseType is null.
-                if (type.BaseType.ToString() == "Evvizo.Framework.Persistencia.Entity")
+                // and views are skipped, and so is a type with no base class, such as an interface.
+                if (type.BaseType != null && type.BaseType.ToString() == "Evvizo.Framework.Persistencia.Entity")
                 {
                     sql.Append(LineSeparator);
                     sql.Append("-- Entity: [" + type.Name + "]\n");

@@ -188,8 +188,6 @@ namespace Evvizo.Summit.Generator.Database.Compatibility
 
             foreach (PropertyInfo p in properties)
             {
-                // These checks must come before GetColumn, whose result is dereferenced without a
-                // null check.
                 if (_PropertiesOfAView.Contains(p.Name))
                 {
                     //nao faz nada no caso de ser uma view
@@ -199,8 +197,9 @@ namespace Evvizo.Summit.Generator.Database.Compatibility
                 // if does not enter the class properties of basic entity
                 if (_PropertiesOfBasicEntity.Contains(p.Name)) continue;
 
-                // if the column is a "CollectionReference", do not generate it
-                if (GetColumn(p).CollectionReference)
+                // if the column is a "CollectionReference", do not generate it; a property with no
+                // single ColumnAttribute is not persisted either
+                if (GetColumn(p) == null || GetColumn(p).CollectionReference)
                     continue;
 
                 // disregards properties with byte[] type if it's not accepted
