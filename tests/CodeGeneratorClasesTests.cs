@@ -221,8 +221,8 @@ namespace Evvizo.Tests
         }
 
         /// <summary>
-        /// Pedido has an FK to Cliente (its namespace given), Cliente a collection of Pedido, and
-        /// Pedido an enum of two values.
+        /// Pedido has the identity IdPedido and an FK to Cliente (its namespace given), Cliente a
+        /// collection of Pedido, and Pedido an enum of two values.
         /// </summary>
         private static ClaseView Pedido(ProyectoView proyecto, string namespaceCliente)
         {
@@ -232,7 +232,8 @@ namespace Evvizo.Tests
             cliente.Atributos[1].NamespaceColeccion = cliente.NamespaceEntidad;
             cliente.Atributos[1].PropiedadFiltroDeColeccion = "Cliente";
             AbstractHandler.Persist(cliente);
-            ClaseView pedido = NewClase(proyecto, "Pedido", "Id", "Cliente", "Estado");
+            ClaseView pedido = NewClase(proyecto, "Pedido", "IdPedido", "Cliente", "Estado");
+            pedido.Atributos[0].EsIdentity = true;
             pedido.Atributos[1].EsFK = true;
             pedido.Atributos[1].NombreFK = "IdCliente";
             pedido.Atributos[1].TipoEntidadFKCargada = "Cliente";
@@ -288,6 +289,7 @@ namespace Evvizo.Tests
                 Assert.Contains("FKName=\"IdCliente\"", entidad.Replace(" ", ""));
                 Assert.Contains("List<PedidoEntity> Pedidos", File.ReadAllText(Path.Combine(carpeta, prefijo + ".Data", "Generated", "ClienteEntity.cs")));
                 Assert.Contains("Alta = 1", File.ReadAllText(Path.Combine(carpeta, prefijo + ".BusinessLogic", "Views", "Generated", "PedidoView.cs")));
+                Assert.Contains("if (anEntity.IdPedido == aView.IdPedido)", File.ReadAllText(Path.Combine(carpeta, prefijo + ".BusinessLogic", "Views", "Generated", "ClienteView.cs")));
                 Assert.True(File.Exists(Path.Combine(carpeta, prefijo + ".BusinessLogic", "Handlers", "Generated", "PedidoHandler.cs")));
                 Assert.NotNull(ClaseHandler.FindById(pedido.Id).FechaGeneracion);
 

@@ -31,7 +31,8 @@ namespace Evvizo.Tests
 
         /// <summary>
         /// A project under a folder of its own, with Cliente (a collection of Pedido) and Pedido
-        /// (an FK to Cliente and an enum of two values), ticked in the open FormClases.
+        /// (identity IdPedido, an FK to Cliente and an enum of two values), ticked in the open
+        /// FormClases.
         /// </summary>
         private static FormClases ProyectoConDosClases(out ProyectoView proyecto)
         {
@@ -48,7 +49,8 @@ namespace Evvizo.Tests
             pedidos.PropiedadFiltroDeColeccion = "Cliente";
             AbstractHandler.Persist(clienteClase);
 
-            ClaseView pedido = SummitClasesTests.NewClase(proyecto, "Pedido", "Id", "Cliente", "Estado");
+            ClaseView pedido = SummitClasesTests.NewClase(proyecto, "Pedido", "IdPedido", "Cliente", "Estado");
+            pedido.Atributos[0].EsIdentity = true;
             AtributoView fk = pedido.Atributos[1];
             fk.EsFK = true;
             fk.NombreFK = "IdCliente";
@@ -98,6 +100,7 @@ namespace Evvizo.Tests
                 Assert.Contains("public class PedidoView : AbstractView", vista);
                 Assert.Contains("Alta = 1,", vista);
                 Assert.Contains("public ClienteView Cliente", vista);
+                Assert.Contains("if (anEntity.IdPedido == aView.IdPedido)", File.ReadAllText(Path.Combine(logica, "Views", "Generated", "ClienteView.cs")));
                 Assert.Contains("public static PedidoView FindById(long id)", File.ReadAllText(Path.Combine(logica, "Handlers", "Generated", "PedidoHandler.cs")));
 
                 DateTimePicker fecha = Field<DateTimePicker>(form, "dtpFechaGeneracion");

@@ -26,6 +26,18 @@ namespace Evvizo.Framework.CodeGenerator.Generador
 		}
 
 		/// <summary>
+		/// The identity of a collection's item class, found among the project's classes by its
+		/// view name; the owner's own when the item class is not in the project.
+		/// </summary>
+		public static string ObtenerCampoIdentidadColeccion(ClaseView infoEntidad, AtributoView coleccion)
+		{
+			foreach (ClaseView unaClase in infoEntidad.Proyecto.Clases)
+				if (unaClase.NombreView == coleccion.NombreViewColeccion)
+					return ObtenerCampoIdentidad(unaClase);
+			return ObtenerCampoIdentidad(infoEntidad);
+		}
+
+		/// <summary>
 		/// Maps a DbType name to a C# type; unknown names give "", or "?" alone when nullable.
 		/// </summary>
 		public static string TipoSegunTipoBD(string tipoBD, bool nullable)

@@ -206,10 +206,8 @@ namespace Evvizo.Framework.CodeGenerator.Generador
 					codigo.Append("\t\t\t\tbool found = false;\r\n\r\n");
 					codigo.Append("\t\t\t\tforeach (" + unAtributo.NombreViewColeccion + " aView in this." + unAtributo.Nombre + ")\r\n");
 					codigo.Append("\t\t\t\t{\r\n");
-					// The identity field comes from the owning class, not the collection's item
-					// type, so items are matched on that name; it is empty when no attribute is an
-					// identity.
-					campoIdentidad = FuncionesComunes.ObtenerCampoIdentidad(datoEntidad);
+					// Items are matched on the identity field of the collection's item class.
+					campoIdentidad = FuncionesComunes.ObtenerCampoIdentidadColeccion(datoEntidad, unAtributo);
 					codigo.Append("\t\t\t\t\tif (anEntity." + campoIdentidad + " == aView." + campoIdentidad + ")\r\n");
 					codigo.Append("\t\t\t\t\t{\r\n");
 					codigo.Append("\t\t\t\t\t\tfound = true;\r\n");

@@ -118,6 +118,18 @@ namespace Evvizo.Summit.Generator.Code
         }
 
         /// <summary>
+        /// The identity of a collection's item class, found among the project's classes by its
+        /// view name; the owner's own when the item class is not in the project.
+        /// </summary>
+        private static string ObtenerCampoIdentidadColeccion(ClaseView infoEntidad, AtributoView coleccion)
+        {
+            foreach (ClaseView clase in infoEntidad.Proyecto.Clases)
+                if (clase.NombreView == coleccion.NombreViewColeccion)
+                    return ObtenerCampoIdentidad(clase);
+            return ObtenerCampoIdentidad(infoEntidad);
+        }
+
+        /// <summary>
         /// Crea las propiedades de la entidad
         /// </summary>
         /// <param name="nombreVarEntity">Nombre de la variable de la entidad interna</param>
@@ -230,9 +242,8 @@ namespace Evvizo.Summit.Generator.Code
                     sql.Append("\t\t\t\tbool found = false;\r\n\r\n");
                     sql.Append("\t\t\t\tforeach (" + atributo.NombreViewColeccion + " aView in this." + atributo.Nombre + ")\r\n");
                     sql.Append("\t\t\t\t{\r\n");
-                    // The identity field comes from the owning view, not from the collection's
-                    // item type, so both sides are compared by the owner's identity name.
-                    string campoIdentidad = ObtenerCampoIdentidad(datoEntidad);
+                    // Both sides are compared by the identity name of the collection's item class.
+                    string campoIdentidad = ObtenerCampoIdentidadColeccion(datoEntidad, atributo);
                     sql.Append("\t\t\t\t\tif (anEntity." + campoIdentidad + " == aView." + campoIdentidad + ")\r\n");
                     sql.Append("\t\t\t\t\t{\r\n");
                     sql.Append("\t\t\t\t\t\tfound = true;\r\n");
