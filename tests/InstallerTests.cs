@@ -39,6 +39,7 @@ namespace Evvizo.Tests
             manager.AddAppSettingEnvironment(exe, "Summit.TST", "TST - Testing");
             manager.AddOrUpdateConnectionStringSQLAuthentication(exe, "Summit.TST", "sql02", "Evvizo.Summit", "password");
             Assert.Equal("Entorno_2", manager.ExistEnvironment(exe, "Summit.TST", "TST - Testing"));
+            Assert.Equal("Entorno_2", new Evvizo.Summit.BusinessLogic.BusinessObjects.Operations.ConfigManager().ExistEnvironment(exe, "TST - Testing"));
 
             AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = exe + ".config" };
             AppDomain summit = AppDomain.CreateDomain("Summit", null, setup);

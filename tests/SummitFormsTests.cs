@@ -140,9 +140,16 @@ namespace Evvizo.Tests
             ClaseView clase = new ClaseView { Nombre = "Pedido", Proyecto = proyecto };
             clase.Atributos.Add(new AtributoView { Nombre = "Id", TipoBD = "System.Data.DbType.Int64", Alcance = "public", Clase = clase });
             AbstractHandler.Persist(clase);
+            // The client is the last one, so its projects must go from the grid with it.
+            foreach (ClienteView otro in ClienteHandler.FindAll())
+                if (otro.Id != cliente.Id)
+                    AbstractHandler.Delete(otro);
 
             using (FormCliente form = OpenClientes(cliente))
+            {
                 Click(form, Paneles.Cliente, Botones.Borrar, "Yes");
+                Assert.Empty(Grid(form));
+            }
 
             Assert.Null(ClienteHandler.FindById(cliente.Id));
             Assert.Null(ProyectoHandler.FindById(proyecto.Id));

@@ -347,6 +347,8 @@ namespace Evvizo.Summit.Common
 
         private void cbCliente_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // With no client left, the projects of the one just deleted go from the grid too.
+            dgvProyectos.Rows.Clear();
             if (cbCliente.SelectedIndex < 0) return;
 
             CargarProyectos();

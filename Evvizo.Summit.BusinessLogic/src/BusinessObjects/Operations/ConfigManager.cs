@@ -202,9 +202,9 @@ namespace Evvizo.Summit.BusinessLogic.BusinessObjects.Operations
                 KeyValueConfigurationElement entornoConfig = config.AppSettings.Settings[string.Format("Entorno_{0}", (i + 1))];
 
                 if (entornoConfig != null)
-                    if (entornoConfig.Value.Split('|')[0] == entorno)
+                    if (entornoConfig.Value.Split('|')[1] == entorno)
                     {
-                        entornoKey = entornoConfig.Value;
+                        entornoKey = string.Format("Entorno_{0}", (i + 1));
                         break;
                     }
             }
